@@ -1,0 +1,64 @@
+/// <summary>
+/// One long field, id. The parameterless constructor leaves slot 0 holding the text "long" until id
+/// is assigned.
+/// </summary>
+public class C2GSGetVoteInfoAsk : IRemoteSender, IRemoteStruct
+{
+	private object[] fieldList;
+	private int _msgId = 2604;
+	public C2GSGetVoteInfoAsk(long id)
+	{
+		this.id = id;
+	}
+
+	public C2GSGetVoteInfoAsk()
+	{
+	}
+
+	public int msgId
+	{
+		get
+		{
+			return _msgId;
+		}
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[1];
+		fieldList[0] = "long";
+	}
+
+	public object[] getFieldList
+	{
+		get
+		{
+			if (fieldList == null)
+			{
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx)
+	{
+		switch (propIdx)
+		{
+		default:
+			return null;
+		}
+	}
+
+	public long id
+	{
+		get
+		{
+			// Reads fieldList directly, so this throws before any set. It also throws while the
+			// slot still holds the text "long".
+			return (long)fieldList[0];
+		}
+		set
+		{ getFieldList[0] = value; }
+	}
+}
