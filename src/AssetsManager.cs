@@ -4,7 +4,6 @@ using Game.FrameWork.Interfaces;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
-using Game.FrameWork.Utility;
 using Game.FrameWork;
 using System;
 using Ionic.Zlib;
@@ -365,7 +364,7 @@ public class AssetsManager : MonoBehaviour, INoticeResponder {
         if (panels.Length > 0 && window != null)
         {
             int startRenderQueue = 0;
-            if (window.winType == GWindow.WindowType.MyCouponWindow)
+            if (window.winType == GWindow.GWinType.MyCouponWindow)
             {
                 startRenderQueue = 3500;
             }

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Game.FrameWork.Interfaces;
-using Game.FrameWork.Events;
-using Game.FrameWork.Logger;
 
 /// <summary>
 /// Pop-up listing coin packs bought with the rmb balance; isBuying blocks new purchases until the

@@ -8,7 +8,6 @@ using UnityEngine;
 using Game.FrameWork;
 using Game.FrameWork.Core;
 using Game.FrameWork.Interfaces;
-using Game.FrameWork.Utils;
 
 public class ChatModel : Model, INoticeResponder
 {
@@ -336,6 +335,7 @@ public class ChatModel : Model, INoticeResponder
         if (data.ErrorCode == 0)
         {
             Common.ui.OpenPopUpWindow("UI/Info/SendNoticePop", msg.systemNotice, true);
+            Common.facade.SendNotification(NoticeConst.mv_send_system_notice_info_succ, msg.systemNotice);
         }
     }
 

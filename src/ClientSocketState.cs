@@ -92,6 +92,12 @@ public class ClientSocketState
 
 	public static int headNewState = 0;
 
+	/// <summary>Talk flag value the chat model sets once it has asked for that channel's messages.</summary>
+	public static class TALK_STATE
+	{
+		public const int Result1 = 1;
+	}
+
 	/// <summary>
 	/// Resets the per-feature "new" flags to 0, but only some of them; the gm_player_*_update
 	/// fields keep their values across a reset.

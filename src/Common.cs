@@ -1,4 +1,3 @@
-using com.weibo.sdk.android;
 using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;

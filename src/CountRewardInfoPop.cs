@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Game.FrameWork.Interfaces;
-using Game.FrameWork.Events;
 
 /// <summary>
 /// Shows one cumulative sign-in reward; the server's success notice closes it.

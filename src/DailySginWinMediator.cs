@@ -198,7 +198,7 @@ public class DailySginWinMediator : GWindow,INoticeResponder
         // The whole grid is rebuilt from dailySignDic, so the old cells are destroyed and the
         // lookup is cleared first.
         mDailyDic.Clear();
-        m_list_grid.gameObject.DestroyChildren();
+        MyTools.DestroyChildren(m_list_grid.gameObject);
         m_scroll_view.ResetPos();
         foreach(int key in mActivityModel.dailySignDic.Keys)
         {
@@ -289,8 +289,8 @@ public class DailySginWinMediator : GWindow,INoticeResponder
     {
         mSignCountDic.Clear();
         mDailyDic.Clear();
-        m_list_grid.gameObject.DestroyChildren();
-        m_list_grid_count.gameObject.DestroyChildren();
+        MyTools.DestroyChildren(m_list_grid.gameObject);
+        MyTools.DestroyChildren(m_list_grid_count.gameObject);
         m_scroll_view.ResetPos();
     }
 }

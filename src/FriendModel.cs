@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using Game.FrameWork.Core;
 using Game.FrameWork.Interfaces;
-using Game.MessagePacket.Vo;
 using UnityEngine;
-using Game.MessagePacket.Bus;
-using Game.MessagePacket.Define;
 
 
 public class FriendModel : Model, INoticeResponder

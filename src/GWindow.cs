@@ -28,5 +28,6 @@ public abstract class GWindow : MonoBehaviour {
 		Popup,			// 窗口弹框		UI/Common/xx
 		Win,			// 全屏窗口		UI/xxx/xxWin
 		MainUI,			// 主ui窗口		UI/Main/MainUIWin
+		MyCouponWindow,
     }
 }

@@ -1,4 +1,3 @@
-using com.jj.msdk;
 using LitJson;
 using System;
 using System.Collections.Generic;

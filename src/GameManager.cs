@@ -1,9 +1,7 @@
 using Game.FrameWork.Interfaces;
 using System.Collections.Generic;
-using PokeDataModel;
 using PokeSockets;
 using System.Collections;
-using Helper;
 using UnityEngine;
 
 /// <summary>

@@ -41,7 +41,7 @@ public class JJIOSAccountVO{
         jj_account_login_type = int.Parse(data["accountType"].ToString());
 
         // loginName is optional; when it is absent the previous name is cleared rather than kept.
-        if (!data.Contains("loginName")) {
+        if (!data.ContainsKey("loginName")) {
             jj_account_loginname = string.Empty;
         } else {
             jj_account_loginname = data["loginName"].ToString();

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using LitJson;
 
 /// <summary>

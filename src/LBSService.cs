@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using LitJson;
 
 //Attach this script with game object!

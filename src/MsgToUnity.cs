@@ -1,6 +1,4 @@
 using UnityEngine;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 /// <summary>
 /// These handlers are reached by method name from native code, so their names must match what the
 /// native side sends.

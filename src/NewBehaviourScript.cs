@@ -137,7 +137,7 @@ public class NewBehaviourScript : MonoBehaviour
                 else
                 {
                     var tempnextpos=nodelist[nextindex];
-                     currentv=nextpos-tempnextpos;
+                     currentv=nextpos-(Vector3)tempnextpos;
                     currentv.Normalize();
                     i++;
                     if (i < jiji.Count)

@@ -7,7 +7,7 @@ public class snakehaha : MonoBehaviour
 {
     public GameObject headgo;
     public GameObject tailgo;
-    public tweenpath pa;
+    public SnakeTweenPath pa;
     int tick=0;
     int sstick=0;
     public List<Vector2> nodelist = new List<Vector2>();
