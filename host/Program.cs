@@ -33,6 +33,7 @@ public static class StartScene
 		Common.lastIP = "127.0.0.1";
 		Common.wwwHost = Loopback(Common.wwwHost);
 		Common.errLogUrl = Loopback(Common.errLogUrl);
+		LBSService.url = Loopback(LBSService.url);
 
 		GameObject root = new GameObject("UI Root");
 		GameObject cam = Layer("Camera", root);

@@ -70,7 +70,8 @@ public class UIManager : MonoBehaviour
 	private string lastWinName = string.Empty;
 
 	/// <summary>
-	/// The full window shown before the current one (recorded switches only).
+	/// The full window shown when the last recorded switch happened (after a reconnect, the one to
+	/// go back to).
 	/// </summary>
 	public string LastWinName {
 		get {
@@ -116,10 +117,13 @@ public class UIManager : MonoBehaviour
 		}
 		curWin = loadWin(winName, root_layer);
 		curWin.winType = winName == UIWinName.MAIN_UI_WIN ? GWindow.GWinType.MainUI : GWindow.GWinType.Win;
-		if (isRecord && from != string.Empty && from != winName)
+		if (isRecord && from != string.Empty)
 		{
-			curWin.preWin = from;
 			lastWinName = from;
+			if (from != winName)
+			{
+				curWin.preWin = from;
+			}
 		}
 		showWin(curWin, data);
 		OpenWindowNeedToDO();
@@ -182,11 +186,7 @@ public class UIManager : MonoBehaviour
 
 	public void ClosePopUpWin(GameObject go)
 	{
-		GWindow win = popList.Find(w => w.gameObject == go);
-		if (win != null)
-		{
-			closeWin(popList, win);
-		}
+		closeWin(popList, popList.Find(w => w.gameObject == go));
 	}
 
 	public void ClosePopUpWinByName(string winName)
@@ -247,6 +247,7 @@ public class UIManager : MonoBehaviour
 		if (preLoadWin == null)
 		{
 			preLoadWin = Common.res.popWinAddChildLocal(modal_layer, PRE_LOAD_WIN).GetComponent<PreLoadWin>();
+			preLoadWin.name = shortName(PRE_LOAD_WIN);
 		}
 	}
 

@@ -49,6 +49,16 @@ namespace UnityEngine
 			{
 				string[] kv = parts[i].Split('=');
 				if (kv.Length != 2) continue;
+				if (kv[1].IndexOf('/') < 0 && TypeNamed(kv[1].Split('+')[0].Trim()) != null)
+				{
+					// field=CompA+CompB: the field's child carries these components.
+					Transform ct = go.transform.Find(kv[0].Trim());
+					if (ct == null) { ct = new GameObject(kv[0].Trim(), false).transform; ct.SetParentRaw(go.transform); }
+					foreach (string cn in kv[1].Split('+'))
+						if (ct.GetComponent(TypeNamed(cn.Trim())) == null) ct.gameObject.AddComponent(TypeNamed(cn.Trim()));
+					Fill(ct.gameObject, 1);
+					continue;
+				}
 				GameObject other = Load(kv[1].Trim());
 				foreach (Component c in go.components)
 				{

@@ -28,6 +28,9 @@ namespace UnityEngine
 		{
 			try
 			{
+				// This machine has no outside network: only loopback hosts are reached.
+				Uri uri;
+				if (!Uri.TryCreate(u, UriKind.Absolute, out uri) || !uri.IsLoopback) { err = "no network to " + u; return new byte[0]; }
 				HttpResponseMessage r = form == null ? await http.GetAsync(u) : await http.PostAsync(u, new FormUrlEncodedContent(form.fields));
 				if (!r.IsSuccessStatusCode) { err = (int)r.StatusCode + " " + r.ReasonPhrase; return new byte[0]; }
 				return await r.Content.ReadAsByteArrayAsync();
