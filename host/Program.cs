@@ -36,6 +36,7 @@ public static class StartScene
 		LBSService.url = Loopback(LBSService.url);
 
 		GameObject root = new GameObject("UI Root");
+		root.transform.localScale = Vector3.one * (2f / 640f);
 		GameObject cam = Layer("Camera", root);
 		Camera camera = cam.AddComponent<Camera>();
 		cam.AddComponent<UICamera>();
@@ -48,8 +49,9 @@ public static class StartScene
 		GameObject main = new GameObject("GameInit");
 		UIManager ui = main.AddComponent<UIManager>();
 		ui.mCamera = camera;
-		ui.root_layer = Layer("root_layer", root);
-		ui.mBattleRoot = Layer("mBattleRoot", ui.root_layer);
+		// Windows ride on the camera that follows the snake; the battle stage stays in the room.
+		ui.root_layer = Layer("root_layer", cam);
+		ui.mBattleRoot = Layer("mBattleRoot", root);
 		ui.snake_node_pool_layer = Layer("snake_node_pool_layer", ui.mBattleRoot);
 		ui.nav_layer = Layer("nav_layer", root);
 		ui.pop_layer = Layer("pop_layer", root);
@@ -77,6 +79,7 @@ public static class StartScene
 
 	private static string Loopback(string url)
 	{
-		return url.Replace(new Uri(url).Host, "127.0.0.1");
+		Uri uri;
+		return Uri.TryCreate(url, UriKind.Absolute, out uri) ? url.Replace(uri.Host, "127.0.0.1") : url;
 	}
 }

@@ -243,8 +243,7 @@ public class ActivityModel : Model ,INoticeResponder
 
     #region GS2CGetNewSignBack 3.0 查询签到信息
     /// <summary>
-    /// Handles the monthly sign-in query. Unlike the other handlers it sends no notice, so the
-    /// interface has to read the data itself after asking.
+    /// Handles the monthly sign-in query and opens the check-in window, whose OnShow reads the data.
     /// </summary>
     private void onGetNewSignBack(RemoteMessageVO data)
     {
@@ -305,6 +304,7 @@ public class ActivityModel : Model ,INoticeResponder
                     }
                 }
             }
+            Common.ui.OpenPopUpWindow("UI/Activity/DailySginWin", null, true);
         }
     }
     public void DoGetNewSignAsk()

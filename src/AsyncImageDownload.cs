@@ -74,6 +74,7 @@ public class AsyncImageDownload : MonoBehaviour
 		MyTools.createFileDirectory(cachePath);
 		MyTools.FileWrite(cachePath + key, www.bytes);
 		MyTools.FileIsFull(cachePath, www.bytes.Length);
+		Common.facade.SendNotification("vv_img_down", key.Substring(0, key.LastIndexOf('_')));
 		onBytesLoaded(key, www.bytes);
 	}
 

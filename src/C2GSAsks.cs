@@ -3132,3 +3132,52 @@ public class C2GSBuyItemShopAsk : IRemoteSender, IRemoteStruct
 		set { getFieldList[1] = value; }
 	}
 }
+
+/// <summary>
+/// Records the longest length of a standalone battle.
+/// </summary>
+public class C2GSDanjiRecordAsk : IRemoteSender, IRemoteStruct
+{
+	private object[] fieldList;
+	private int _msgId = 5007;
+	public C2GSDanjiRecordAsk(int len)
+	{
+		this.len = len;
+	}
+
+	public C2GSDanjiRecordAsk()
+	{
+	}
+
+	public int msgId
+	{
+		get { return _msgId; }
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[1];
+		fieldList[0] = "int";
+	}
+
+	public object[] getFieldList
+	{
+		get
+		{
+			if (fieldList == null)
+				InitializeStruct();
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx)
+	{
+		return null;
+	}
+
+	public int len
+	{
+		get { return (int)fieldList[0]; }
+		set { getFieldList[0] = value; }
+	}
+}

@@ -27,7 +27,7 @@ public class FlowerPop : GWindow,INoticeResponder
 	private List<GWindow> listContentWin = new List<GWindow>();
 
 	private InfoModel mInfoModel;
-	private EFlowerPopTab selectTabDef;
+	private EFlowerPopTab selectTabDef = EFlowerPopTab.sendto;
 	
 	/// <summary>
 	/// Empty list, so NotifyHandler receives nothing.
@@ -152,6 +152,11 @@ public class FlowerPop : GWindow,INoticeResponder
 			{
 				item.setSelectTab();
 			}
+		}
+		// On one's own card the tab grid is hidden, so its tab never starts to show the window.
+		if (isonlyone)
+		{
+			listContentWin[0].OnShow();
 		}
 		m_tab_grid.repositionNow = true;
 	}

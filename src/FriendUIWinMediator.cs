@@ -175,6 +175,7 @@ public class FriendUIWinMediator : GWindow,Game.FrameWork.Interfaces.INoticeResp
 	}
 
 	void onFollowDelSucc(){
+		selectIds.Clear();
 		getFriend(mFriendModel.curPage);
 	}
 

@@ -35,6 +35,7 @@ public class GameInit : MonoBehaviour
 		Common.facade.RegisterModels();
 		Common.IsAutoReconnect = false;
 		Common.IsInPayment = false;
+		Common.pay = new Payment(onUnFulfillReceiptBack);
 		Common.isCreateRole = false;
 		Common.isLoginSucc = false;
 		Common.pm_serialize_roleId = -1L;

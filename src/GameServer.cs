@@ -16,13 +16,14 @@ public class GameServer : MonoBehaviour
 	public bool isConnecting;
 	// A reply is awaited behind the network modal.
 	public bool isSending;
-	// Told the name of every connection notice sent (network_error, game_server_timeout, game_no_conention).
+	// Told the name of every connection notice sent (game_conent_succ, network_error, game_server_timeout, game_no_conention).
 	public Action<string> gameEventHanlder;
 
 	private readonly object mLock = new object();
 	private TcpClient mClient;
 	private NetworkStream mStream;
 	private bool mLost;
+	private bool mOpened;
 	// Replies read but not yet decoded: MsgId, ErrorCode and the body's reader.
 	private Queue<RemoteMessageVO> mInbox = new Queue<RemoteMessageVO>();
 	private List<byte[]> mOutbox = new List<byte[]>();
@@ -30,6 +31,8 @@ public class GameServer : MonoBehaviour
 	private int mPort;
 	private AddressFamily mFamily = AddressFamily.InterNetwork;
 	private float mSendTick;
+	// The player state bits that the last reply carried (GameManager reads each bit).
+	private int mPlayerState;
 
 	public bool isConnected {
 		get { return mStream != null; }
@@ -68,6 +71,7 @@ public class GameServer : MonoBehaviour
 				}
 				mOutbox.Clear();
 				isConnecting = false;
+				mOpened = true;
 			}
 			return true;
 		} catch (Exception e) {
@@ -83,15 +87,16 @@ public class GameServer : MonoBehaviour
 		}
 		try {
 			NetworkStream s = client.GetStream();
-			int msgId, errorCode;
+			int msgId, errorCode, state;
 			GBinaryReader body;
-			while (RemoteCodec.ReadFrame(s, out msgId, out errorCode, out body)) {
+			while (RemoteCodec.ReadFrame(s, out msgId, out errorCode, out state, out body)) {
 				lock (mLock) {
 					if (client != mClient) {
 						return;
 					}
 					RemoteMessageVO vo = new RemoteMessageVO(msgId, errorCode, null);
 					vo.reader = body;
+					vo.State = state;
 					mInbox.Enqueue(vo);
 				}
 			}
@@ -184,8 +189,11 @@ public class GameServer : MonoBehaviour
 	void Update()
 	{
 		List<RemoteMessageVO> replies;
-		bool lost;
+		bool lost, opened;
 		lock (mLock) {
+			// The first reply on a new link tells that it is up.
+			opened = mOpened && mInbox.Count > 0;
+			mOpened &= !opened;
 			replies = new List<RemoteMessageVO>(mInbox);
 			mInbox.Clear();
 			lost = mLost;
@@ -202,6 +210,13 @@ public class GameServer : MonoBehaviour
 			} else {
 				Debug.LogWarning("no decoder for reply " + vo.MsgId);
 			}
+			if (vo.State != mPlayerState) {
+				mPlayerState = vo.State;
+				Common.facade.SendNotification("game_playerinfo_state_change", vo.State);
+			}
+		}
+		if (opened) {
+			Notify("game_conent_succ");
 		}
 		if (lost) {
 			Close();

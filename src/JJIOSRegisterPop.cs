@@ -207,6 +207,8 @@ public class JJIOSRegisterPop : GWindow , INoticeResponder
 		cool_time_tick = 0;
 		cool_time = 0;
 		isUpdateCool = false;
+		m_btn_get_code.GetComponent<UIButton>().isEnabled = true;
+		m_txt_code_cool.text = Lang.Get("m_get_code_tip");
 		
 		phonenumber = string.Empty;
 		pwd = string.Empty;

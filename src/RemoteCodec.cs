@@ -1,5 +1,5 @@
 // Frame (both ways, big-endian): int32 length of what follows, int32 msgId, int32 error code (0 = ok,
-// requests send 0), then the body: each getFieldList slot in order. int/short/long: 4/2/8 bytes;
+// requests send 0), int32 player state bits (replies; requests send 0), then the body: each getFieldList slot in order. int/short/long: 4/2/8 bytes;
 // string: int32 byte count + UTF-8; Array.int/short/long/string: int32 count + items; a nested
 // struct: its slots inline; a List of structs: int32 count + each element's slots.
 using System;
@@ -15,13 +15,14 @@ namespace PokeSockets
 	{
 		public const int MaxFrame = 16 << 20;
 
-		public static byte[] Encode(int msgId, int errorCode, IRemoteStruct st)
+		public static byte[] Encode(int msgId, int errorCode, IRemoteStruct st, int state = 0)
 		{
 			MemoryStream ms = new MemoryStream();
 			BinaryWriter w = new BinaryWriter(ms);
 			Put(w, 0);
 			Put(w, msgId);
 			Put(w, errorCode);
+			Put(w, state);
 			if (st != null) {
 				WriteStruct(w, st);
 			}
@@ -33,16 +34,16 @@ namespace PokeSockets
 		/// <summary>
 		/// Blocks for one whole frame; false when the stream ends cleanly before it.
 		/// </summary>
-		public static bool ReadFrame(Stream s, out int msgId, out int errorCode, out GBinaryReader body)
+		public static bool ReadFrame(Stream s, out int msgId, out int errorCode, out int state, out GBinaryReader body)
 		{
-			msgId = errorCode = 0;
+			msgId = errorCode = state = 0;
 			body = null;
 			byte[] head = new byte[4];
 			if (!Fill(s, head, true)) {
 				return false;
 			}
 			int len = BinaryPrimitives.ReadInt32BigEndian(head);
-			if (len < 8 || len > MaxFrame) {
+			if (len < 12 || len > MaxFrame) {
 				throw new IOException("bad frame length " + len);
 			}
 			byte[] data = new byte[len];
@@ -50,6 +51,7 @@ namespace PokeSockets
 			body = new GBinaryReader(data, 0);
 			msgId = body.ReadInt();
 			errorCode = body.ReadInt();
+			state = body.ReadInt();
 			return true;
 		}
 

@@ -164,5 +164,6 @@ public class RDSnakeNewUserPush : RemoteDecoder<GS2CSnakeNewUserPush> {}
 public class RDSnakeFrameUpdate : RemoteDecoder<GS2CSnakeFrameUpdate> {}
 public class RDSnakeMyKillNum : RemoteDecoder<GS2CSnakeMyKillNum> {}
 public class RDSnakeBornWudi : RemoteDecoder<GS2CSnakeBornWudi> {}
+public class RDDanjiRecordBack : RemoteDecoder<GS2CDanjiRecordBack> {}
 public class RDGetTouhuanListBack : RemoteDecoder<GS2CGetTouhuanListBack> {}
 public class RDChangeTouhuanBack : RemoteDecoder<GS2CChangeTouhuanBack> {}

@@ -194,6 +194,7 @@ public class RemoteDecoders
 		messageDic [5002] = new RDSnakeFrameUpdate ();
 		messageDic [5005] = new RDSnakeMyKillNum ();
 		messageDic [5006] = new RDSnakeBornWudi ();
+		messageDic [5007] = new RDDanjiRecordBack ();
 
 		messageDic [6001] = new RDGetTouhuanListBack ();
 		messageDic [6002] = new RDChangeTouhuanBack ();

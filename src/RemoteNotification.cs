@@ -136,7 +136,7 @@ public class RemoteNotification
 	public const string SnakeMyKillNum = "remote_notice_SnakeMyKillNum";
 	public const string SnakeBornWudi = "remote_notice_SnakeBornWudi";
 	/// <summary>
-	/// SnakeWatherNum, SendFlowerBroadCast and DanjiRecordBack have no handler registered under a
+	/// SnakeWatherNum and SendFlowerBroadCast have no handler registered under a
 	/// matching name in RemoteDecoders; WatcherNum is the name used for code 1007.
 	/// </summary>
 	public const string SnakeWatherNum = "remote_notice_SnakeWatherNum";

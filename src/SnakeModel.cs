@@ -123,12 +123,20 @@ public class SnakeModel : Model, Game.FrameWork.Interfaces.INoticeResponder
     }
 
     //单机记录返回
+    private int mDanjiRecordLen;
     private void onDanjiRecordBack(RemoteMessageVO data)
     {
+        RoleVO self = (Common.facade.RetrieveModel(InfoModel.NAME) as InfoModel).selfRoleVO;
+        if (data.ErrorCode == 0 && mDanjiRecordLen > self.maxdanLength)
+        {
+            self.maxdanLength = mDanjiRecordLen;
+        }
     }
     //单机记录请求
     public void DoDanjiRecordAsk(int len)
     {
+        mDanjiRecordLen = len;
+        Common.gServer.SendMsg(new C2GSDanjiRecordAsk(len), false);
     }
 
     //返回旁观数量

@@ -79,6 +79,12 @@ public class UIManager : MonoBehaviour
 		}
 	}
 
+	// The camera's size as the scene sets it; battles zoom from it and restore it.
+	void Start()
+	{
+		Common.mCameraScale = mCamera.orthographicSize;
+	}
+
 	public UILabel PreLoadInfo {
 		get {
 			return preLoadWin.m_txt_info;

@@ -596,6 +596,7 @@ public class InfoModel : Model, INoticeResponder{
 	private void onSendNewAccountIdCodeBack(RemoteMessageVO data){
 		GS2CSendNewAccountIdCodeBack msg = data.MsgData as GS2CSendNewAccountIdCodeBack;
 		if(data.ErrorCode == 0){
+			PlayerPrefs.SetString("accId", msg.newAccountId);
 			Common.facade.SendNotification("mv_send_new_accountid_code_succ");
 		}
 	}
@@ -1102,6 +1103,7 @@ public class InfoModel : Model, INoticeResponder{
 		GS2CChangePicBack msg = data.MsgData as GS2CChangePicBack;
 
 		if (data.ErrorCode == 0) {
+			mSelfRoleVO.picId = msg.picId;
 			Common.facade.SendNotification("mv_change_picid_succ",msg.picId);
 		}
 	}

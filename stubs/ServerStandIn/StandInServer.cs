@@ -2,6 +2,7 @@
 //   ASK -> REPLY ERR [json]        answer each request of class ASK with reply REPLY and error code ERR
 //   push REPLY ERR [json] after ASK  also send REPLY after answering ASK
 // json: the reply's slot values in slot order, nested arrays for structs and lists; absent = empty body.
+// ERR may be followed by `state N`: the player state bits the reply carries in its frame.
 // A request with no line is logged and not answered.
 using System;
 using System.Collections;
@@ -76,6 +77,12 @@ public class StandInServer
 		if (code < 0) throw new FormatException("no decoder RD" + name);
 		IRemoteStruct st = null;
 		Type type = game.GetType("GS2C" + name);
+		int state = 0;
+		if (parts.Length == 3 && parts[2].StartsWith("state ")) {
+			string[] rest = parts[2].Split(new char[] { ' ', '\t' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			state = int.Parse(rest[1]);
+			parts = rest.Length == 3 ? new string[] { parts[0], parts[1], rest[2] } : new string[] { parts[0], parts[1] };
+		}
 		if (parts.Length == 3) {
 			if (type == null) throw new FormatException("no class GS2C" + name + " for the values");
 			st = (IRemoteStruct)Activator.CreateInstance(type);
@@ -83,7 +90,7 @@ public class StandInServer
 				Fill(st, doc.RootElement);
 			}
 		}
-		line.frame = RemoteCodec.Encode(code, int.Parse(parts[1]), st);
+		line.frame = RemoteCodec.Encode(code, int.Parse(parts[1]), st, state);
 		return line;
 	}
 
@@ -154,6 +161,8 @@ public class StandInServer
 			}
 		} catch (SocketException) {
 		} catch (ObjectDisposedException) {
+		} catch (InvalidOperationException) {
+			// Stopped before the first accept.
 		}
 	}
 
@@ -161,9 +170,9 @@ public class StandInServer
 	{
 		try {
 			NetworkStream s = c.GetStream();
-			int msgId, errorCode;
+			int msgId, errorCode, state;
 			GBinaryReader body;
-			while (RemoteCodec.ReadFrame(s, out msgId, out errorCode, out body)) {
+			while (RemoteCodec.ReadFrame(s, out msgId, out errorCode, out state, out body)) {
 				IRemoteStruct ask = Decode(msgId, body);
 				string name = ask == null ? "msgId " + msgId : ask.GetType().Name;
 				if (ask != null) lock (Requests) Requests.Add(ask);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -11,6 +13,16 @@ public sealed class GameRun : IDisposable
 {
 	public readonly StandInServer Server;
 
+	// Common's plain settings as a fresh process has them (a version file or a test may change them).
+	static readonly Dictionary<FieldInfo, object> settings = new Dictionary<FieldInfo, object>();
+
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void KeepSettings()
+	{
+		foreach (FieldInfo f in typeof(Common).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+			if (!f.IsLiteral && !f.IsInitOnly && (f.FieldType.IsPrimitive || f.FieldType == typeof(string))) settings[f] = f.GetValue(null);
+	}
+
 	public GameRun(string replies, params string[] args)
 	{
 		// What GameManager.restartGame clears before the scene loads again.
@@ -20,7 +32,6 @@ public sealed class GameRun : IDisposable
 			if (Common.gServer == null) Common.gServer = new GameObject("GameServer").AddComponent<GameServer>();
 			GameManager.DestroyInstance();
 		}
-		Common.isLoginSucc = false;
 		PlayerLoop.Reset();
 		PlayerLoop.DataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 		Server = new StandInServer(0, replies);
@@ -64,5 +75,6 @@ public sealed class GameRun : IDisposable
 		if (Common.gServer != null) Common.gServer.Close();
 		Server.Stop();
 		PlayerLoop.Reset();
+		foreach (KeyValuePair<FieldInfo, object> kv in settings) kv.Key.SetValue(null, kv.Value);
 	}
 }

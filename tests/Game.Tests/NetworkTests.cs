@@ -75,9 +75,10 @@ public class NetworkTests
 		c.getFieldList[4] = "foe";
 		((List<StChouren>)f[8]).Add(c);
 
-		int msgId, err;
+		int msgId, err, state;
 		GBinaryReader body;
-		Assert.True(RemoteCodec.ReadFrame(new MemoryStream(RemoteCodec.Encode(a.msgId, 5, a)), out msgId, out err, out body));
+		Assert.True(RemoteCodec.ReadFrame(new MemoryStream(RemoteCodec.Encode(a.msgId, 5, a, 32)), out msgId, out err, out state, out body));
+		Assert.Equal(32, state);
 		AllKinds b = new AllKinds();
 		RemoteCodec.ReadStruct(body, b);
 		object[] g = b.getFieldList;
@@ -94,7 +95,7 @@ public class NetworkTests
 	[Fact]
 	public void EveryDecoderHasItsNotice()
 	{
-		Assert.Equal(127, RemoteDecoders.messageDic.Count);
+		Assert.Equal(128, RemoteDecoders.messageDic.Count);
 		foreach (IRemoteMessage d in RemoteDecoders.messageDic.Values) {
 			Assert.NotNull(typeof(RemoteNotification).GetField(d.GetType().Name.Substring(2)));
 		}

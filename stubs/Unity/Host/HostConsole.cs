@@ -1,4 +1,4 @@
-// Stand-in for the device screen and touches: the host console (click, type, press, unpress, touch, drag, release, frames, wait, screen, quit); each input takes one frame.
+// Stand-in for the device screen and touches: the host console (click, type, press, unpress, touch, drag, release, frames, wait, screen, quit); each input takes one frame (a drag 17).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -57,9 +57,15 @@ namespace UnityEngine
 						break;
 					case "drag":
 						float[] d = Nums(rest, 4);
-						Touch(o, new Vector2(d[0], d[1]), Input.touchCount > 0 ? TouchPhase.Moved : TouchPhase.Began);
-						Vector2 from = touchPos, to = new Vector2(d[2], d[3]);
-						Frame(o, () => { Input.SetTouch(0, touchPos = to, TouchPhase.Moved); UICamera.Notify(UICamera.hoveredObject, "OnDrag", to - from); });
+						Vector2 from = new Vector2(d[0], d[1]), to = new Vector2(d[2], d[3]);
+						Touch(o, from, Input.touchCount > 0 ? TouchPhase.Moved : TouchPhase.Began);
+						// The finger travels in 4 moves 4 frames apart: games read moves at a limited rate.
+						for (int s = 1; s <= 4; s++)
+						{
+							PlayerLoop.Frames(3);
+							Vector2 last = touchPos, p = Vector2.Lerp(from, to, s / 4f);
+							Frame(o, () => { Input.SetTouch(0, touchPos = p, TouchPhase.Moved); UICamera.Notify(UICamera.hoveredObject, "OnDrag", p - last); });
+						}
 						break;
 					case "release":
 						Frame(o, () => { if (Input.touchCount > 0) Input.SetTouch(0, touchPos, TouchPhase.Ended); });

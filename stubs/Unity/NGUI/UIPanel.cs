@@ -25,6 +25,7 @@ public class UIPanel : UIRect
 }
 
 // The panel moves by its transform while its clip offset moves the other way, so the clipped area stays put.
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
 	public bool restrictWithinPanel = true;

@@ -81,6 +81,7 @@ namespace UnityEngine
 			Action a;
 			while (posted.TryDequeue(out a)) { }
 			Time.Reset();
+			Input.ClearTouches();
 			LastError = null;
 		}
 	}

@@ -68,6 +68,12 @@ namespace UnityEngine
 				}
 			}
 			Fill(go, 0);
+			// field=^other: the field's child sits below other's child (shown and hidden with it); deepest first.
+			for (int i = 1; i < parts.Length; i++)
+			{
+				string[] kv = parts[i].Split('=');
+				if (kv.Length == 2 && kv[1].Trim().StartsWith("^")) go.transform.Find(kv[0].Trim()).SetParentRaw(go.transform.Find(kv[1].Trim().Substring(1)));
+			}
 			return go;
 		}
 

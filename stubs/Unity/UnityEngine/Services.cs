@@ -34,8 +34,10 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random rnd = new System.Random();
-		public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
+		static System.Random rnd = new System.Random();
+		public static void InitState(int seed) { rnd = new System.Random(seed); }
+		// As Unity: a max below min gives (max, min].
+		public static int Range(int min, int max) { return max == min ? min : max < min ? min - rnd.Next(min - max) : rnd.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)(rnd.Next() / (int.MaxValue - 1.0)) * (max - min); }
 	}
 
