@@ -83,10 +83,9 @@ public class ProfileJobTests
 	}
 
 	[Fact]
-	public void RenameIsRefusedBelow80DiamondsAndFreeWhenTheServerFlagsIt()
+	public void RenameIsRefusedBelow80Diamonds()
 	{
-		using (GameRun game = Start("C2GSGetNicknameAsk -> GetNicknameBack 0 [\"Rand1\"]\nC2GSChangeNickNameAsk -> ChangeNickNameBack 0\n", rmb: 79))
-		try
+		using (GameRun game = Start("C2GSGetNicknameAsk -> GetNicknameBack 0 [\"Rand1\"]\n", rmb: 79))
 		{
 			Click(game, "root_layer/MainUIWin/m_btn_info");
 			Click(game, "GrxxUIWin(Clone)/m_btn_change_name");
@@ -94,8 +93,19 @@ public class ProfileJobTests
 			Click(game, "ChangeNickPop/m_btn_ok");
 			Assert.True(game.Shows("Not enough diamonds"));
 			Assert.DoesNotContain("Alert", game.Screen());
+		}
+	}
 
-			Common.facade.SendNotification("game_playerinfo_state_change", 1 << 17);
+	[Fact]
+	public void RenameIsFreeWhenTheServerFlagsIt()
+	{
+		// The nickname reply carries player state bit 17: a free rename.
+		using (GameRun game = Start("C2GSGetNicknameAsk -> GetNicknameBack 0 state 131072 [\"Rand1\"]\nC2GSChangeNickNameAsk -> ChangeNickNameBack 0\n", rmb: 79))
+		try
+		{
+			Click(game, "root_layer/MainUIWin/m_btn_info");
+			Click(game, "GrxxUIWin(Clone)/m_btn_change_name");
+			Assert.True(game.Shows("input=\"Rand1\""));
 			Click(game, "ChangeNickPop/m_btn_free");
 			Assert.Equal("Rand1", Asked<C2GSChangeNickNameAsk>(game).nickname);
 			Assert.DoesNotContain("Alert", game.Screen());
