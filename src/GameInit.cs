@@ -35,7 +35,7 @@ public class GameInit : MonoBehaviour
 		Common.facade.RegisterModels();
 		Common.IsAutoReconnect = false;
 		Common.IsInPayment = false;
-		Common.pay = new Payment(onUnFulfillReceiptBack);
+		Common.pay = new Payment(onUnFulfillReceiptBack, onIAPErrorBack);
 		Common.isCreateRole = false;
 		Common.isLoginSucc = false;
 		Common.pm_serialize_roleId = -1L;

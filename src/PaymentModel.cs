@@ -114,6 +114,7 @@ public class PaymentModel : Model, Game.FrameWork.Interfaces.INoticeResponder
     //防丢单
     public void DoCheckReceiptsAsk()
     {
+        Common.pay.CheckReceipts();
     }
 
 
@@ -124,6 +125,15 @@ public class PaymentModel : Model, Game.FrameWork.Interfaces.INoticeResponder
     //购买产品协议
     public void DoPurchaseProductAsk(String pId)
     {
+        // The iOS store answers through IOSIAP (ProvideContent/BuyFinish), the WP store through GameInit's callbacks.
+        if (Common.isOpenIOSIAP)
+        {
+            IOSIAP.buyProduct(pId);
+        }
+        else
+        {
+            Common.pay.PurchaseProduct(pId);
+        }
     }
 
     //加载产品信息

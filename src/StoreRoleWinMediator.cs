@@ -211,6 +211,7 @@ public class StoreRoleWinMediator : GWindow ,INoticeResponder{
     
     void callPayBack(int isOk){
         if(isOk == 1){
+            (Common.facade.RetrieveModel(PaymentModel.NAME) as PaymentModel).DoProdutionListAsk();
         }
     }
     

@@ -19,12 +19,13 @@ public class StoreUIWinMediator : GWindow ,INoticeResponder{
     
     StoreModel mStoreModel;
     InfoModel mInfoModel;
+    PaymentModel mPaymentModel;
     
     private EStoreType selectTabDef;
     
     IList<string> _noticeList = new List<string>()
 	{
-		
+		"mv_prodution_list_succ",
 	};
 	
 	string cur_title = string.Empty;
@@ -32,12 +33,14 @@ public class StoreUIWinMediator : GWindow ,INoticeResponder{
     void Awake(){
         mStoreModel = Common.facade.RetrieveModel("StoreModel") as StoreModel;
         mInfoModel = Common.facade.RetrieveModel("InfoModel") as InfoModel;
+        mPaymentModel = Common.facade.RetrieveModel(PaymentModel.NAME) as PaymentModel;
         
         UIEventListener.Get(m_btn_back).onClick = onBackClick;
         UIEventListener.Get(m_btn_pay).onClick = onPayClick;
     }
     
     void onPayClick(GameObject go){
+        mPaymentModel.DoProdutionListAsk();
     }
     
     void onBackClick(GameObject go){
@@ -54,7 +57,13 @@ public class StoreUIWinMediator : GWindow ,INoticeResponder{
 	{
         switch (note.Type)
 		{
-		
+		case "mv_prodution_list_succ":
+			// The server's first product, by the id of the open store (the WP store unless iOS).
+			if(mPaymentModel.proList.Count > 0){
+				ProductionVO vo = mPaymentModel.proList[0];
+				mPaymentModel.DoPurchaseProductAsk(Common.isOpenIOSIAP ? vo.appleId : vo.wpId);
+			}
+			break;
 		default:
 			break;
 		}
