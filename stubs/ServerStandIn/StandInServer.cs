@@ -7,6 +7,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -31,6 +32,14 @@ public class StandInServer
 
 	// Every request read, decoded into its C2GS class (for tests).
 	public readonly List<IRemoteStruct> Requests = new List<IRemoteStruct>();
+
+	// The requests of one class read so far, in order: a copy, since the list grows on the server's threads.
+	public List<T> Received<T>()
+	{
+		lock (Requests) {
+			return Requests.OfType<T>().ToList();
+		}
+	}
 
 	public StandInServer(int port, string repliesText)
 	{

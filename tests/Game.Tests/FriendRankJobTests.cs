@@ -18,15 +18,6 @@ public class FriendRankJobTests
 		return game;
 	}
 
-	static List<T> Asks<T>(GameRun game)
-	{
-		lock (game.Server.Requests) return game.Server.Requests.OfType<T>().ToList();
-	}
-
-	static int Count<T>(GameRun game)
-	{
-		return Asks<T>(game).Count;
-	}
 
 	[Fact]
 	public void FriendTabsShowEachListAndPage()
@@ -42,8 +33,8 @@ public class FriendRankJobTests
 			Assert.Contains("m_txt_name \"Bob\"", game.Screen());
 			game.Do("click m_btn_left");
 			game.Do("click m_btn_right");
-			Assert.True(game.Until(() => Count<C2GSGetNewFriendAsk>(game) == 2));
-			Assert.Equal(2, Asks<C2GSGetNewFriendAsk>(game)[1].count);
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetNewFriendAsk>().Count == 2));
+			Assert.Equal(2, game.Server.Received<C2GSGetNewFriendAsk>()[1].count);
 			game.Do("click FriendTabItem(Clone)#3");
 			Assert.True(game.Shows("m_txt_name \"Di\""), game.Screen());
 			Assert.DoesNotContain("m_btn_del", game.Screen());
@@ -52,7 +43,7 @@ public class FriendRankJobTests
 			Assert.Single(game.Screen().Split('\n'), l => l.Contains("FriendTabItem") && l.Contains("toggle=on"));
 			// A failed blocked-list reply keeps the rows on screen.
 			game.Do("click FriendTabItem(Clone)#5");
-			Assert.True(game.Until(() => Count<C2GSGetNewPingbiListAsk>(game) == 1));
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetNewPingbiListAsk>().Count == 1));
 			game.Until(() => false, 20);
 			Assert.Contains("m_txt_name \"Ed\"", game.Screen());
 			game.Do("click FriendTabItem(Clone)");
@@ -76,12 +67,12 @@ public class FriendRankJobTests
 			game.Do("click FriendItem(Clone)");
 			Assert.Contains("m_s_isselect", game.Screen());
 			game.Do("click m_btn_del");
-			Assert.True(game.Until(() => Count<C2GSGetNewFriendAsk>(game) == 2));
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetNewFriendAsk>().Count == 2));
 			game.Do("click m_btn_del");
 			game.Do("click FriendItem(Clone)");
 			game.Do("click m_btn_del");
-			Assert.True(game.Until(() => Count<C2GSDeleteGuanzhuAsk>(game) == 2));
-			var dels = Asks<C2GSDeleteGuanzhuAsk>(game);
+			Assert.True(game.Until(() => game.Server.Received<C2GSDeleteGuanzhuAsk>().Count == 2));
+			var dels = game.Server.Received<C2GSDeleteGuanzhuAsk>();
 			Assert.Equal(new long[] { 12 }, dels[0].roleIds);
 			Assert.Equal(new long[] { 11 }, dels[1].roleIds);
 		}
@@ -107,10 +98,10 @@ public class FriendRankJobTests
 			Assert.Contains("m_name_input input=\"\"", game.Screen());
 			game.Do("click FriendSearchPop/m_grid_list/FriendItem(Clone)#2");
 			Assert.True(game.Shows("SocialUIWin"), game.Screen());
-			Assert.True(game.Until(() => Count<C2GSGetOtherRoleAsk>(game) == 1));
-			Assert.Equal(1, Count<C2GSSelectRoleAsk>(game));
-			Assert.Equal(77, Asks<C2GSSelectRoleByIdAsk>(game).Single().roleId);
-			Assert.Equal(16, Asks<C2GSGetOtherRoleAsk>(game).Single().roleId);
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetOtherRoleAsk>().Count == 1));
+			Assert.Equal(1, game.Server.Received<C2GSSelectRoleAsk>().Count);
+			Assert.Equal(77, game.Server.Received<C2GSSelectRoleByIdAsk>().Single().roleId);
+			Assert.Equal(16, game.Server.Received<C2GSGetOtherRoleAsk>().Single().roleId);
 		}
 	}
 
@@ -133,8 +124,8 @@ public class FriendRankJobTests
 			Assert.True(game.Shows("m_txt_jifen \"+30\""), game.Screen());
 			game.Do("click SeasonRankItem(Clone)");
 			Assert.True(game.Shows("SocialUIWin"), game.Screen());
-			Assert.True(game.Until(() => Count<C2GSGetOtherRoleAsk>(game) == 1));
-			Assert.Equal(23, Asks<C2GSGetOtherRoleAsk>(game).Single().roleId);
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetOtherRoleAsk>().Count == 1));
+			Assert.Equal(23, game.Server.Received<C2GSGetOtherRoleAsk>().Single().roleId);
 		}
 	}
 
@@ -157,14 +148,14 @@ public class FriendRankJobTests
 			Assert.True(game.Shows("m_txt_count \"Wins: 20\""), game.Screen());
 			game.Do("click SubTabItem(Clone)#2");
 			game.Do("click RankTabItem(Clone)#5");
-			Assert.True(game.Until(() => Count<C2GSGetRankAsk>(game) == 3));
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetRankAsk>().Count == 3));
 			Assert.True(game.Until(() => game.Do("click lv_go/m_rank_grid_lv/RankItem(Clone)#2/m_s_room") == ""), game.Screen());
 			Assert.True(game.Shows("SocialUIWin"), game.Screen());
-			var asks = Asks<C2GSGetRankAsk>(game).Select(r => r.rankType + "/" + r.type);
+			var asks = game.Server.Received<C2GSGetRankAsk>().Select(r => r.rankType + "/" + r.type);
 			Assert.Equal(new[] { "1/1", "1/2", "0/0" }, asks);
-			Assert.Equal(1, Asks<C2GSGetDianzanRankAsk>(game).Single().subtype);
-			Assert.True(game.Until(() => Count<C2GSGetOtherRoleAsk>(game) == 1));
-			Assert.Equal(32, Asks<C2GSGetOtherRoleAsk>(game).Single().roleId);
+			Assert.Equal(1, game.Server.Received<C2GSGetDianzanRankAsk>().Single().subtype);
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetOtherRoleAsk>().Count == 1));
+			Assert.Equal(32, game.Server.Received<C2GSGetOtherRoleAsk>().Single().roleId);
 		}
 	}
 }

@@ -58,10 +58,6 @@ public class OnlineBattleJobTests
 		return string.Join("\n", game.Screen().Split('\n').Select(l => l.Trim()));
 	}
 
-	static T[] Sent<T>(StandInServer s)
-	{
-		lock (s.Requests) return s.Requests.OfType<T>().ToArray();
-	}
 
 	[Fact]
 	public void QuickMatchLinksTheBattleServerAndShowsTheRoom()
@@ -75,9 +71,9 @@ public class OnlineBattleJobTests
 			Assert.Contains("m_txt_time \"02:00\"", s);
 			Assert.Equal(2, s.Split('\n').Count(l => l.Contains("SnakeFoodItem(Clone)")));
 			Assert.True(s.IndexOf("m_txt_num \"20m\"") < s.IndexOf("m_txt_num \"12m\""), s);
-			Assert.Equal(0, Sent<C2GSBeginPlayAsk>(m.Game.Server).Single().roomType);
-			Assert.Equal(55, Sent<C2GSEnterRoomAsk>(m.Battle).Single().enterRoom.roomId);
-			Assert.Empty(Sent<C2GSEnterRoomAsk>(m.Game.Server));
+			Assert.Equal(0, m.Game.Server.Received<C2GSBeginPlayAsk>().Single().roomType);
+			Assert.Equal(55, m.Battle.Received<C2GSEnterRoomAsk>().Single().enterRoom.roomId);
+			Assert.Empty(m.Game.Server.Received<C2GSEnterRoomAsk>());
 		}
 	}
 
@@ -98,15 +94,15 @@ public class OnlineBattleJobTests
 			Assert.Contains("m_txt_len \"30\"", s);
 			Assert.Contains("Kills: 2", s);
 			Assert.Contains("BattleRankItem(Clone)\nm_txt_rank \"\"\nm_txt_nick \"Me\"\nm_txt_num \"30m\"", Flat(m.Game));
-			string[] moves = Sent<C2GSSnakeMove>(m.Battle).Select(v => v.x + "," + v.y).ToArray();
+			string[] moves = m.Battle.Received<C2GSSnakeMove>().Select(v => v.x + "," + v.y).ToArray();
 			Assert.Equal("100,0", moves[0]);
 			Assert.Equal("0,100", moves.Last());
 			m.Game.Do("press m_btn_r_jiasu");
-			Assert.True(m.Game.Until(() => Sent<C2GSSnakeBoost>(m.Battle).Length >= 2));
+			Assert.True(m.Game.Until(() => m.Battle.Received<C2GSSnakeBoost>().Count >= 2));
 			m.Game.Do("unpress m_btn_r_jiasu");
-			int boosts = Sent<C2GSSnakeBoost>(m.Battle).Length;
+			int boosts = m.Battle.Received<C2GSSnakeBoost>().Count;
 			m.Game.Do("wait 1");
-			Assert.Equal(boosts, Sent<C2GSSnakeBoost>(m.Battle).Length);
+			Assert.Equal(boosts, m.Battle.Received<C2GSSnakeBoost>().Count);
 		}
 	}
 
@@ -122,17 +118,17 @@ public class OnlineBattleJobTests
 			Assert.Contains("m_txt_weight \"250\"", m.Game.Screen());
 			m.Game.Do("click GameOverPop/m_btn_start");
 			Assert.True(m.Game.Until(() => !m.Game.Screen().Contains("GameOverPop")), m.Game.Screen());
-			Assert.Equal(2, Sent<C2GSEnterRoomAsk>(m.Battle).Length);
+			Assert.Equal(2, m.Battle.Received<C2GSEnterRoomAsk>().Count);
 			m.Boost();
 			Assert.True(m.Game.Shows("GameOverPop"), m.Game.Screen());
 			m.Game.Do("click GameOverPop/m_btn_back");
 			m.Game.Do("click Alert/m_btn_cancel");
 			Assert.Contains("GameOverPop", m.Game.Screen());
-			Assert.Empty(Sent<C2GSQuitGameAsk>(m.Battle));
+			Assert.Empty(m.Battle.Received<C2GSQuitGameAsk>());
 			m.Game.Do("click GameOverPop/m_btn_back");
 			m.Game.Do("click Alert/m_btn_ok");
 			Assert.True(m.Game.Shows("MainUIWin"), m.Game.Screen());
-			Assert.Single(Sent<C2GSQuitGameAsk>(m.Battle));
+			Assert.Single(m.Battle.Received<C2GSQuitGameAsk>());
 		}
 	}
 
@@ -146,8 +142,8 @@ public class OnlineBattleJobTests
 			Assert.True(m.Game.Shows("Leave the battle?"), m.Game.Screen());
 			m.Game.Do("click Alert/m_btn_ok");
 			Assert.True(m.Game.Shows("MainUIWin"), m.Game.Screen());
-			Assert.Single(Sent<C2GSQuitGameAsk>(m.Battle));
-			Assert.True(m.Game.Until(() => Sent<C2GSNewLoginAsk>(m.Game.Server).Length == 2));
+			Assert.Single(m.Battle.Received<C2GSQuitGameAsk>());
+			Assert.True(m.Game.Until(() => m.Game.Server.Received<C2GSNewLoginAsk>().Count == 2));
 		}
 	}
 
@@ -163,7 +159,7 @@ public class OnlineBattleJobTests
 			Assert.Contains("m_grid_list\nBattleOverItem(Clone)\nm_txt_rank \"\"\nm_txt_nick \"Bob\"\nm_txt_score \"900m\"\nm_txt_kill \"4\"", s);
 			Assert.Contains("BattleOverItem(Clone)#2\nm_txt_rank \"\"\nm_txt_nick \"Me\"", s);
 			Assert.Contains("selfItem\nm_txt_rank \"\"\nm_txt_nick \"Me\"", s);
-			Assert.True(m.Game.Until(() => Sent<C2GSNewLoginAsk>(m.Game.Server).Length == 2));
+			Assert.True(m.Game.Until(() => m.Game.Server.Received<C2GSNewLoginAsk>().Count == 2));
 			m.Game.Do("click BattleOverWin/m_btn_back");
 			Assert.True(m.Game.Shows("MainUIWin"), m.Game.Screen());
 		}
@@ -181,7 +177,7 @@ public class OnlineBattleJobTests
 			Assert.True(m.Game.Shows("m_txt_content \"Connection lost\""), m.Game.Screen());
 			m.Game.Do("click Confirm/m_btn_ok");
 			Assert.True(m.Game.Shows("MainUIWin"), m.Game.Screen());
-			C2GSReconectAsk ask = Sent<C2GSReconectAsk>(m.Battle).Single();
+			C2GSReconectAsk ask = m.Battle.Received<C2GSReconectAsk>().Single();
 			Assert.Equal(55, ask.roomId);
 		}
 	}
@@ -197,9 +193,9 @@ public class OnlineBattleJobTests
 			m.Game.Do("click Confirm/m_btn_ok");
 			Assert.True(m.Game.Shows("m_txt_len \"14\""), m.Game.Screen());
 			Assert.DoesNotContain("Confirm", m.Game.Screen());
-			int moves = Sent<C2GSSnakeMove>(m.Battle).Length;
+			int moves = m.Battle.Received<C2GSSnakeMove>().Count;
 			m.Steer();
-			Assert.True(Sent<C2GSSnakeMove>(m.Battle).Length > moves);
+			Assert.True(m.Battle.Received<C2GSSnakeMove>().Count > moves);
 		}
 	}
 
@@ -223,13 +219,13 @@ public class OnlineBattleJobTests
 			m.Game.Do("click m_btn_gz");
 			Assert.True(m.Game.Shows("SnakeBattleViewWin"), m.Game.Screen());
 			Assert.DoesNotContain("jiasu", m.Game.Screen());
-			Assert.Equal(8, Sent<C2GSWatchGame>(m.Game.Server).Single().roleId);
-			StEnterRoom room = Sent<C2GSEnterRoomAsk>(m.Battle).Last().enterRoom;
+			Assert.Equal(8, m.Game.Server.Received<C2GSWatchGame>().Single().roleId);
+			StEnterRoom room = m.Battle.Received<C2GSEnterRoomAsk>().Last().enterRoom;
 			Assert.Equal(56, room.roomId);
 			Assert.Equal(8, room.type);
-			int moves = Sent<C2GSSnakeMove>(m.Battle).Length;
+			int moves = m.Battle.Received<C2GSSnakeMove>().Count;
 			m.Steer();
-			Assert.Equal(moves, Sent<C2GSSnakeMove>(m.Battle).Length);
+			Assert.Equal(moves, m.Battle.Received<C2GSSnakeMove>().Count);
 		}
 	}
 
@@ -242,8 +238,8 @@ public class OnlineBattleJobTests
 			Assert.True(m.Game.Shows("SnakeBattleViewWin"), m.Game.Screen());
 			Assert.Contains("m_btn_r_jiasu", m.Game.Screen());
 			Assert.DoesNotContain("SocialUIWin", m.Game.Screen());
-			Assert.Equal(8, Sent<C2GSJoinBattleAsk>(m.Game.Server).Single().roleId);
-			Assert.Equal(57, Sent<C2GSEnterRoomAsk>(m.Battle).Last().enterRoom.roomId);
+			Assert.Equal(8, m.Game.Server.Received<C2GSJoinBattleAsk>().Single().roleId);
+			Assert.Equal(57, m.Battle.Received<C2GSEnterRoomAsk>().Last().enterRoom.roomId);
 		}
 	}
 
@@ -255,8 +251,8 @@ public class OnlineBattleJobTests
 			Assert.Contains("m_btn_gz \"\" disabled", m.Game.Screen());
 			m.Game.Do("click m_btn_gz");
 			m.Game.Do("click m_btn_add");
-			Assert.Empty(Sent<C2GSWatchGame>(m.Game.Server));
-			Assert.Empty(Sent<C2GSJoinBattleAsk>(m.Game.Server));
+			Assert.Empty(m.Game.Server.Received<C2GSWatchGame>());
+			Assert.Empty(m.Game.Server.Received<C2GSJoinBattleAsk>());
 		}
 	}
 }

@@ -34,18 +34,13 @@ public class ProfileJobTests
 	static T Asked<T>(GameRun game, System.Func<T, bool> which = null) where T : class
 	{
 		T t = null;
-		Assert.True(game.Until(() => { lock (game.Server.Requests) return (t = game.Server.Requests.OfType<T>().LastOrDefault(which ?? (r => true))) != null; }), typeof(T).Name + " not asked");
+		Assert.True(game.Until(() => (t = game.Server.Received<T>().LastOrDefault(which ?? (r => true))) != null), typeof(T).Name + " not asked");
 		return t;
 	}
 
 	static T Find<T>()
 	{
 		return HostConsole.UIRoot.GetComponentInChildren<T>();
-	}
-
-	static int Count<T>(GameRun game)
-	{
-		lock (game.Server.Requests) return game.Server.Requests.OfType<T>().Count();
 	}
 
 	[Fact]
@@ -73,7 +68,7 @@ public class ProfileJobTests
 			game.Do("type ChangeNickPop/m_input_nick Newbie");
 			Click(game, "ChangeNickPop/m_btn_ok");
 			Assert.True(game.Shows("costs 80 diamonds"), game.Screen());
-			Assert.Equal(0, Count<C2GSChangeNickNameAsk>(game));
+			Assert.Equal(0, game.Server.Received<C2GSChangeNickNameAsk>().Count);
 			Click(game, "Alert/m_btn_ok");
 			Assert.Equal("Newbie", Asked<C2GSChangeNickNameAsk>(game).nickname);
 			Assert.True(game.Shows("Nickname changed"));
@@ -142,7 +137,7 @@ public class ProfileJobTests
 			Click(game, "ChooseHeadKuangItem(Clone)#3");
 			Click(game, "ChooseHeadKuangItem(Clone)#2");
 			Assert.Equal(2, Asked<C2GSChangeTouhuanAsk>(game).touhuanId);
-			Assert.Equal(1, Count<C2GSChangeTouhuanAsk>(game));
+			Assert.Equal(1, game.Server.Received<C2GSChangeTouhuanAsk>().Count);
 			Assert.True(game.Until(() => !game.Screen().Contains("ChoosePop")));
 		}
 	}
@@ -173,7 +168,7 @@ public class ProfileJobTests
 			Assert.True(game.Shows("m_txt_zan \"10\""), game.Screen());
 			Click(game, "RankRoleInfoPop(Clone)/m_btn_zan");
 			Assert.True(game.Shows("FlowerPop"));
-			Assert.Equal(1, Count<C2GSDianzanAsk>(game));
+			Assert.Equal(1, game.Server.Received<C2GSDianzanAsk>().Count);
 			Click(game, "FlowerPop/m_btn_close_all");
 
 			Click(game, "SocialTabItem(Clone)#3");
@@ -201,7 +196,7 @@ public class ProfileJobTests
 			Click(game, "RankRoleInfoPop(Clone)/m_btn_zan");
 			Assert.True(game.Shows("SendSelfFromPop(Clone)"), game.Screen());
 			Assert.True(game.Shows("m_txt_name \"Di\""), game.Screen());
-			Assert.Equal(0, Count<C2GSDianzanAsk>(game));
+			Assert.Equal(0, game.Server.Received<C2GSDianzanAsk>().Count);
 		}
 	}
 
@@ -226,7 +221,7 @@ public class ProfileJobTests
 			Assert.Equal(11, ask.roleId);
 			Assert.Equal(2, ask.num);
 			Assert.True(game.Shows("Flowers sent"));
-			Assert.True(game.Until(() => Count<C2GSGetOtherRoleAsk>(game) == 2));
+			Assert.True(game.Until(() => game.Server.Received<C2GSGetOtherRoleAsk>().Count == 2));
 
 			Click(game, "FlowerPopTabItem(Clone)#2");
 			Assert.True(game.Shows("m_txt_num \"x1\""), game.Screen());
@@ -251,7 +246,7 @@ public class ProfileJobTests
 			Click(game, "Alert/m_btn_ok");
 			Assert.True(game.Shows("StoreUIWin"), game.Screen());
 			Assert.DoesNotContain("SocialUIWin", game.Screen());
-			Assert.Equal(0, Count<C2GSSendFlowerAsk>(game));
+			Assert.Equal(0, game.Server.Received<C2GSSendFlowerAsk>().Count);
 		}
 	}
 
@@ -291,7 +286,7 @@ public class ProfileJobTests
 
 				Click(game, "PhotoAlbumUIWin(Clone)/m_head_grid/PhotoItem(Clone)#3");
 				Assert.Equal("ph3", Asked<C2GSUploadSuccess>(game).fileId);
-				Assert.True(game.Until(() => Count<C2GSGetOtherRoleAsk>(game) == 2));
+				Assert.True(game.Until(() => game.Server.Received<C2GSGetOtherRoleAsk>().Count == 2));
 
 				Click(game, "PhotoAlbumUIWin(Clone)/m_head_grid/PhotoItem(Clone)");
 				Click(game, "PhotoAlbumUIWin(Clone)/m_btn_set");
@@ -307,7 +302,7 @@ public class ProfileJobTests
 
 				GameObject.Find("MsgToUnity").SendMessage("AndroidUploadPhotoResult", "{\"code\": 3, \"message\": \"denied\", \"data\": {\"download_url\": \"\", \"fileid\": \"ph4\"}}");
 				Assert.True(game.Shows("Upload failed:denied"));
-				Assert.Equal(1, Count<C2GSUploadSuccess>(game));
+				Assert.Equal(1, game.Server.Received<C2GSUploadSuccess>().Count);
 			}
 		}
 		finally

@@ -17,7 +17,7 @@ public class StartTests
 			game.Do("type m_input_nick Snaky");
 			game.Do("click m_btn_login");
 			Assert.True(game.Shows("MainUIWin"), game.Screen());
-			Assert.Contains(game.Server.Requests, r => r is C2GSCreateRoleAsk && ((C2GSCreateRoleAsk)r).nickname == "Snaky");
+			Assert.Contains(game.Server.Received<C2GSCreateRoleAsk>(), r => r.nickname == "Snaky");
 		}
 	}
 
