@@ -8,15 +8,6 @@ using Xunit;
 [Collection("Game")]
 public class StaticDataTests
 {
-	class Recorder : INoticeResponder
-	{
-		public readonly List<INotification> Got = new List<INotification>();
-		readonly string[] names;
-		public Recorder(params string[] names) { this.names = names; Common.facade.RegisterResponder(this); }
-		public IList<string> NotificationList() { return names; }
-		public void NotifyHandler(INotification note) { Got.Add(note); }
-	}
-
 	static void Start()
 	{
 		PlayerLoop.Reset();
