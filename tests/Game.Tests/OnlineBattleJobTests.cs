@@ -94,9 +94,10 @@ public class OnlineBattleJobTests
 			Assert.Contains("m_txt_len \"30\"", s);
 			Assert.Contains("Kills: 2", s);
 			Assert.Contains("BattleRankItem(Clone)\nm_txt_rank \"\"\nm_txt_nick \"Me\"\nm_txt_num \"30m\"", Flat(m.Game));
-			string[] moves = m.Battle.Received<C2GSSnakeMove>().Select(v => v.x + "," + v.y).ToArray();
+			// The moves reach the stand-in on its own thread: wait for the last one.
+			string[] moves = null;
+			Assert.True(m.Game.Until(() => (moves = m.Battle.Received<C2GSSnakeMove>().Select(v => v.x + "," + v.y).ToArray()).LastOrDefault() == "0,100"), string.Join(" ", moves));
 			Assert.Equal("100,0", moves[0]);
-			Assert.Equal("0,100", moves.Last());
 			m.Game.Do("press m_btn_r_jiasu");
 			Assert.True(m.Game.Until(() => m.Battle.Received<C2GSSnakeBoost>().Count >= 2));
 			m.Game.Do("unpress m_btn_r_jiasu");
@@ -195,7 +196,7 @@ public class OnlineBattleJobTests
 			Assert.DoesNotContain("Confirm", m.Game.Screen());
 			int moves = m.Battle.Received<C2GSSnakeMove>().Count;
 			m.Steer();
-			Assert.True(m.Battle.Received<C2GSSnakeMove>().Count > moves);
+			Assert.True(m.Game.Until(() => m.Battle.Received<C2GSSnakeMove>().Count > moves));
 		}
 	}
 
