@@ -89,16 +89,25 @@ public class GameServer : MonoBehaviour
 			NetworkStream s = client.GetStream();
 			int msgId, errorCode, state;
 			GBinaryReader body;
+			List<RemoteMessageVO> read = new List<RemoteMessageVO>();
 			while (RemoteCodec.ReadFrame(s, out msgId, out errorCode, out state, out body)) {
+				RemoteMessageVO vo = new RemoteMessageVO(msgId, errorCode, null);
+				vo.reader = body;
+				vo.State = state;
+				read.Add(vo);
+				// Frames that came in together (a reply and its pushes) are handed on together.
+				if (s.DataAvailable) {
+					continue;
+				}
 				lock (mLock) {
 					if (client != mClient) {
 						return;
 					}
-					RemoteMessageVO vo = new RemoteMessageVO(msgId, errorCode, null);
-					vo.reader = body;
-					vo.State = state;
-					mInbox.Enqueue(vo);
+					foreach (RemoteMessageVO r in read) {
+						mInbox.Enqueue(r);
+					}
 				}
+				read.Clear();
 			}
 			Lost(client, null);
 		} catch (Exception e) {

@@ -7,6 +7,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -186,14 +187,17 @@ public class StandInServer
 				string name = ask == null ? "msgId " + msgId : ask.GetType().Name;
 				if (ask != null) lock (Requests) Requests.Add(ask);
 				bool answered = false;
+				// The answer and its pushes go out in one write, as one server turn.
+				MemoryStream turn = new MemoryStream();
 				foreach (bool push in new bool[] { false, true }) {
 					foreach (Line line in lines) {
 						if (line.ask == name && line.push == push) {
-							s.Write(line.frame, 0, line.frame.Length);
+							turn.Write(line.frame, 0, line.frame.Length);
 							answered |= !push;
 						}
 					}
 				}
+				s.Write(turn.GetBuffer(), 0, (int)turn.Length);
 				Console.WriteLine("ServerStandIn: " + name + (answered ? " answered" : " has no reply line"));
 			}
 		} catch (Exception e) {
