@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Does Unity's part: builds the start scene and steps the player loop by typed commands.
 /// Options: --editor (no version check), --res-host URL (where the version file is), --data DIR
-/// (where PlayerPrefs live).
+/// (where PlayerPrefs live), --no-jj (device and account login without the JJ account SDK).
 /// </summary>
 public static class StartScene
 {
@@ -28,6 +28,7 @@ public static class StartScene
 				case "--editor": editor = true; break;
 				case "--res-host": Common.resTxtHost = args[++i].TrimEnd('/') + "/"; break;
 				case "--data": PlayerLoop.DataPath = args[++i]; break;
+				case "--no-jj": Common.is_use_jjios_account = false; break;
 			}
 		}
 		Common.lastIP = "127.0.0.1";

@@ -41,7 +41,7 @@ public class OnlineBattleJobTests
 		// One tap on the boost button: one boost (boosts are 0.1 s apart).
 		public void Boost()
 		{
-			Game.Do("wait 0.1");
+			Game.Do("frames 6");
 			Game.Do("press m_btn_r_jiasu");
 			Game.Do("unpress m_btn_r_jiasu");
 		}
@@ -102,7 +102,7 @@ public class OnlineBattleJobTests
 			Assert.True(m.Game.Until(() => m.Battle.Received<C2GSSnakeBoost>().Count >= 2));
 			m.Game.Do("unpress m_btn_r_jiasu");
 			int boosts = m.Battle.Received<C2GSSnakeBoost>().Count;
-			m.Game.Do("wait 1");
+			m.Game.Do("frames 60");
 			Assert.Equal(boosts, m.Battle.Received<C2GSSnakeBoost>().Count);
 		}
 	}
@@ -173,7 +173,7 @@ public class OnlineBattleJobTests
 		using (Match m = new Match(Room + "C2GSReconectAsk -> ReconectBack 304\n"))
 		{
 			m.Play();
-			m.Game.Do("wait 11");
+			m.Game.Do("frames 660");
 			m.Steer();
 			Assert.True(m.Game.Shows("m_txt_content \"Connection lost\""), m.Game.Screen());
 			m.Game.Do("click Confirm/m_btn_ok");
@@ -189,7 +189,7 @@ public class OnlineBattleJobTests
 		using (Match m = new Match(Room + "C2GSReconectAsk -> ReconectBack 0\npush SnakeFrameUpdate 0 [[], [], [], [], [], [], [], [], [7, 8], 14, [14, 20]] after C2GSReconectAsk\n"))
 		{
 			m.Play();
-			m.Game.Do("wait 11");
+			m.Game.Do("frames 660");
 			m.Steer();
 			m.Game.Do("click Confirm/m_btn_ok");
 			Assert.True(m.Game.Shows("m_txt_len \"14\""), m.Game.Screen());

@@ -71,7 +71,18 @@ namespace UnityEngine
 		}
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Step(); }
-		public static void Seconds(float s) { Frames((int)Math.Ceiling(s / FixedStep - 1e-4)); }
+		// Real time: a frame each FixedStep, so what the server sends meanwhile is handled in those frames.
+		public static void Seconds(float s)
+		{
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			int n = (int)Math.Ceiling(s / FixedStep - 1e-4);
+			for (int i = 1; i <= n; i++)
+			{
+				Step();
+				TimeSpan due = TimeSpan.FromSeconds(i * (double)FixedStep) - clock.Elapsed;
+				if (due > TimeSpan.Zero) System.Threading.Thread.Sleep(due);
+			}
+		}
 
 		public static void Reset()
 		{
