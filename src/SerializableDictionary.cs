@@ -23,9 +23,7 @@ public class SerializableDictionary<TKey, TValue>
         try
         {
             if (write != null)
-            {   ///UTF-8编码
-                // Passing false gives UTF-8 without a byte-order mark.
-                write.Settings.Encoding = new System.Text.UTF8Encoding(false);
+            {
                 XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
                 XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
 

@@ -15,9 +15,9 @@ public class ProfileJobTests
 	const string Ann = "C2GSGetOtherRoleAsk -> GetOtherRoleBack 0 [11, \"Ann\", 5, 10002, 4, 6, 10, 2, 20, 1200, 3, 0, 0, 2, 2, \"Town\", \"CN\", [[\"ph1\", 1]], \"\", 0, 1, 0, 9, 2]\n";
 	const string Me = "C2GSGetOtherRoleAsk -> GetOtherRoleBack 0 [1001, \"Snaky\", 3, 10001, 4, 6, 10, 2, 20, 1200, 3, 0, 0, -1, 1, \"Town\", \"CN\", [[\"ph1\", 1], [\"ph2\", 0]], \"\", 0, 2, 0, 9, 1]\n";
 
-	static GameRun Start(string replies, int rmb = 100, int flowers = 3)
+	static GameRun Start(string replies, int rmb = 100, int flowers = 3, params string[] args)
 	{
-		GameRun game = new GameRun(Login + Self.Replace("RMB", rmb.ToString()).Replace("FLOWERS", flowers.ToString()) + replies);
+		GameRun game = new GameRun(Login + Self.Replace("RMB", rmb.ToString()).Replace("FLOWERS", flowers.ToString()) + replies, args);
 		Assert.True(game.Shows("m_txt_name \"Snaky\""), game.Screen());
 		return game;
 	}
@@ -145,8 +145,10 @@ public class ProfileJobTests
 	[Fact]
 	public void PlayerCardFromAFriendRowFollowsBlocksLikesAndOpensPrivateChat()
 	{
-		string replies = Friends + Ann + "C2GSGuanzhuAsk -> GuanzhuBack 0 [11]\nC2GSPingbiListOptionAsk -> PingbiListOptionBack 0\nC2GSDianzanAsk -> DianzanBack 0 [10, 1]\n";
-		using (GameRun game = Start(replies))
+		string replies = Friends + Ann + "C2GSGuanzhuAsk -> GuanzhuBack 0 [11]\nC2GSPingbiListOptionAsk -> PingbiListOptionBack 0\nC2GSDianzanAsk -> DianzanBack 0 [10, 1]\n"
+			+ "C2GSSendPrivateChatAsk -> SendPrivateChatBack 0\npush ChatListBack 0 [[[\"hi\", \"Snaky\", 5, \"1700000400000\", 10001, 11, 1, 1]], [\"\"], [-1], [-1]] after C2GSSendPrivateChatAsk\n";
+		string[] data = { "--editor", "--data", Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N")) };
+		using (GameRun game = Start(replies, args: data))
 		{
 			Click(game, "root_layer/MainUIWin/m_btn_qz");
 			Click(game, "FriendItem(Clone)");
@@ -180,7 +182,17 @@ public class ProfileJobTests
 			Click(game, "SocialTabItem(Clone)");
 			Click(game, "RankRoleInfoPop(Clone)/m_btn_pm");
 			Assert.True(game.Until(() => Find<ChatPmRoleItem>() != null && Find<ChatPmRoleItem>().m_txt_name.text == "Ann"), game.Screen());
-			Assert.True(File.Exists(Path.Combine(PlayerLoop.DataPath, "1001_pm.xml")));
+			game.Do("type m_input hi");
+			game.Do("click m_btn_send");
+			Assert.True(game.Shows("m_txt_info \"hi\""), game.Screen());
+		}
+		// A restart on the same data folder: the contact and its last message come back from <role>_pm.xml.
+		using (GameRun game = Start("", args: data))
+		{
+			Common.facade.SendNotification("vv_open_chat_win", EChatTab.pm);
+			Assert.True(game.Shows("m_txt_name \"Ann\""), game.Screen());
+			Click(game, "ChatPmRoleItem(Clone)");
+			Assert.True(game.Shows("m_txt_info \"hi\""), game.Screen());
 		}
 	}
 
