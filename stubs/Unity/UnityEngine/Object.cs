@@ -51,12 +51,19 @@ namespace UnityEngine
 			GameObject src = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
 			if (src == null) { Object copy = (Object)original.MemberwiseClone(); copy.name = original.name + "(Clone)"; return copy; }
 			var map = new Dictionary<object, object>();
-			GameObject clone = CloneTree(src, map);
+			GameObject clone = Copy(src, map);
 			clone.name = src.name + "(Clone)";
-			foreach (var pair in map)
-				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, map);
 			clone.AttachToScene();
 			return original is GameObject ? clone : (Object)map[original];
+		}
+
+		// The tree with its components' field values, references inside it remapped; not in the scene yet.
+		internal static GameObject Copy(GameObject src, Dictionary<object, object> map)
+		{
+			GameObject clone = CloneTree(src, map);
+			foreach (var pair in map)
+				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, map);
+			return clone;
 		}
 
 		static GameObject CloneTree(GameObject src, Dictionary<object, object> map)

@@ -48,6 +48,9 @@ namespace UnityEngine
 			for (int i = 1; i < parts.Length; i++)
 			{
 				string[] kv = parts[i].Split('=');
+				GameObject other = kv.Length == 1 && kv[0].IndexOf('/') > 0 ? Load(kv[0].Trim()) : null;
+				// A bare prefab path: that prefab nested as a child, named as its file.
+				if (other != null) Object.Copy(other, new Dictionary<object, object>()).transform.SetParentRaw(go.transform);
 				if (kv.Length != 2) continue;
 				if (kv[1].IndexOf('/') < 0 && TypeNamed(kv[1].Split('+')[0].Trim()) != null)
 				{
@@ -59,7 +62,7 @@ namespace UnityEngine
 					Fill(ct.gameObject, 1);
 					continue;
 				}
-				GameObject other = Load(kv[1].Trim());
+				other = Load(kv[1].Trim());
 				foreach (Component c in go.components)
 				{
 					FieldInfo f = c.GetType().GetField(kv[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
