@@ -1,6 +1,6 @@
 // Stand-in for the JJ account sign-in SDK's Java class com.mm.jjsdk.JJSDK: a plain local account service whose accounts,
 // current account and recent names live in PlayerPrefs. It answers through JJSDKToUnity in the formats of its callbacks.
-// The SMS code sent to a phone number is its last 6 digits (also logged).
+// The SMS code sent to a phone number is its last 6 digits (also logged); setCallTel logs the number it would dial.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -146,6 +146,8 @@ namespace com.mm.jjsdk
 			}
 			Answer("jjAndroidResetPasswordFinished", r);
 		}
+
+		public static void setCallTel(string phone) { Debug.Log("JJ SDK: dialling " + phone); }
 
 		public static void queryBindMobileNumber(string name)
 		{
