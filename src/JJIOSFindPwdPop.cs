@@ -167,8 +167,7 @@ public class JJIOSFindPwdPop : GWindow,INoticeResponder
     }
 
     /// <summary>
-    /// Clearing the cooldown here means reopening the popup re-enables nothing until setCoolTime
-    /// runs. The button keeps whatever enabled state it had on hide.
+    /// Hiding stops the countdown, so the code button is enabled again on the next open.
     /// </summary>
     public override void OnHide()
     {
@@ -176,6 +175,8 @@ public class JJIOSFindPwdPop : GWindow,INoticeResponder
         cool_time_tick = 0;
         cool_time = 0;
         isUpdateCool = false;
+        m_btn_get.GetComponent<UIButton>().isEnabled = true;
+        m_txt_code_cool.text = Lang.Get("m_get_code_tip");
     }
 
     void setCoolTime()
