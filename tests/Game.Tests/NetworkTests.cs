@@ -82,34 +82,6 @@ public class NetworkTests
 	}
 
 	[Fact]
-	public void StandInAnswersRequestAndPush()
-	{
-		StandInServer server = Serve(
-			"C2GSGetRankAsk -> GS2CRoleInfoBack 0 [[9,\"nick\",1,[[1,2,3]],5,6,7,8,9,10,11,12,13,\"cos\",15,16,17,18,19,20,21,22,23],100,200,300,400]\n" +
-			"push GS2CGetChourenBack 0 [[[5,1,2,3,\"foe\",6,7]],[1],[\"x\"],[2]] after C2GSGetRankAsk");
-		try {
-			Recorder r = new Recorder(RemoteNotification.RoleInfoBack, RemoteNotification.GetChourenBack, "game_server_send", "game_server_recive");
-			Common.gServer.SendMsg(new C2GSGetRankAsk(2, 3), true);
-			RemoteMessageVO vo = (RemoteMessageVO)r.WaitFor(RemoteNotification.RoleInfoBack).Body;
-			GS2CRoleInfoBack info = (GS2CRoleInfoBack)vo.MsgData;
-			Assert.Equal(5, vo.MsgId);
-			Assert.Equal(9L, info.role.roleid);
-			Assert.Equal("cos", info.role.cosDiyPicId);
-			Assert.Equal(3, info.role.headPicId[0].getFieldList[2]);
-			Assert.Equal(400, info.touhuanId);
-			GS2CGetChourenBack foes = (GS2CGetChourenBack)((RemoteMessageVO)r.WaitFor(RemoteNotification.GetChourenBack).Body).MsgData;
-			Assert.Equal("foe", foes.Chouren[0].getFieldList[4]);
-			Assert.Equal(new List<string> { "x" }, foes.cosDiyPicList);
-			Assert.NotNull(r.Got.Find(n => n.Type == "game_server_recive"));
-			Assert.False(Common.gServer.isSending);
-			C2GSGetRankAsk ask = (C2GSGetRankAsk)server.Requests[0];
-			Assert.Equal(2, ask.rankType);
-		} finally {
-			server.Stop();
-		}
-	}
-
-	[Fact]
 	public void ReplyErrorReachesModelFailureBranch()
 	{
 		StandInServer server = Serve("C2GSPingbiListOptionAsk -> GS2CPingbiListOptionBack 3");

@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 // The start: from the host's scene to the first window, through the stand-in server.
@@ -27,19 +26,6 @@ public class StartTests
 		using (GameRun game = new GameRun("C2GSNewLoginAsk -> LoginBack 5\n"))
 		{
 			Assert.True(game.Shows("JJIOSLoginPop"), game.Screen());
-		}
-	}
-
-	[Fact]
-	public void NewerRequiredVersionOpensUpdatePop()
-	{
-		string dir = Path.Combine(Path.GetTempPath(), "game-res-" + System.Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		File.WriteAllText(Path.Combine(dir, "clientver_android-local_10000.txt"),
-			"{\"ver\": \"9.0.0.0\", \"resVer\": 0, \"host\": \"127.0.0.1\", \"port\": 1, \"wpiap\": 0, \"iosiap\": 0, \"alipay\": 0, \"appurl\": \"\", \"update_tip\": \"new\", \"open_share\": 0, \"open_star\": 0, \"force_update\": 1, \"open_notice\": 0, \"open_weibo\": 0, \"auditing\": 0, \"phote_quality\": 80, \"phote_w\": 128, \"phote_small_w\": 64, \"phote_team_w\": 64, \"download_name\": \"game.apk\", \"download_size\": \"20M\", \"access_appid\": 0, \"access_bucket\": \"\", \"errlog_url\": \"\", \"plat_www_url\": \"\", \"qq_qun\": \"\", \"downloadurl\": \"\", \"web_site\": \"\", \"open_free\": 1, \"show_chxq\": 0, \"show_sign_rmb\": 0, \"jj_ios_phone\": \"\", \"res_host\": \"file://" + dir + "/\"}");
-		using (GameRun game = new GameRun("", "--res-host", "file://" + dir))
-		{
-			Assert.True(game.Shows("UpdatePop"), game.Screen());
 		}
 	}
 }

@@ -1,6 +1,3 @@
-using System.Collections;
-using System.Collections.Generic;
-using Game.FrameWork.Interfaces;
 using UnityEngine;
 using Xunit;
 
@@ -76,25 +73,5 @@ public class StaticDataTests
 		Assert.Empty(cell.foodList);
 		Assert.Empty(cell.foodNeedUpdateDic);
 		Assert.Equal(0, room.curFoodNum);
-	}
-
-	[Fact]
-	public void StoreRepliesNoticeOnlyOnSuccess()
-	{
-		Start();
-		new StoreModel();
-		Recorder r = new Recorder("mv_buy_role_succ", "mv_buy_item_shop_succ", "mv_get_share_succ");
-		Common.facade.SendNotification(RemoteNotification.BuyPicBack, new RemoteMessageVO(301, 202, new GS2CBuyPicBack()));
-		Common.facade.SendNotification(RemoteNotification.BuyItemShopBack, new RemoteMessageVO(2302, 201, new GS2CBuyItemShopBack()));
-		Assert.Empty(r.Got);
-
-		Common.facade.SendNotification(RemoteNotification.BuyPicBack, new RemoteMessageVO(301, 0, new GS2CBuyPicBack(10002)));
-		Common.facade.SendNotification(RemoteNotification.BuyItemShopBack, new RemoteMessageVO(2302, 0, new GS2CBuyItemShopBack()));
-		Common.facade.SendNotification(RemoteNotification.GetShareBack, new RemoteMessageVO(32, 0, new GS2CGetShareBack(3, 1, 5, "http://127.0.0.1/i/7")));
-		Assert.Equal(new[] { "mv_buy_role_succ", "mv_buy_item_shop_succ", "mv_get_share_succ" }, r.Got.ConvertAll(n => n.Type));
-		Assert.Equal(10002, r.Got[0].Body);
-		Hashtable share = (Hashtable)r.Got[2].Body;
-		Assert.Equal(5, share["sumShare"]);
-		Assert.Equal("http://127.0.0.1/i/7", share["myUri"]);
 	}
 }

@@ -1,4 +1,4 @@
-// Stands in for Unity's prefab assets: builds templates from <ResourcesPath>/prefabs.txt (format in API.md).
+// Stands in for Unity's prefab assets: builds templates from <ResourcesPath>/prefabs.txt (format in the README's Resources section).
 using System;
 using System.Collections;
 using System.Collections.Generic;
