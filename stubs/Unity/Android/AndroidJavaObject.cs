@@ -17,7 +17,6 @@ namespace UnityEngine
 		}
 
 		public void Call(string methodName, params object[] args) { Invoke(methodName, args); }
-		public T Call<T>(string methodName, params object[] args) { return As<T>(Invoke(methodName, args)); }
 		public void CallStatic(string methodName, params object[] args) { Invoke(methodName, args); }
 		public T CallStatic<T>(string methodName, params object[] args) { return As<T>(Invoke(methodName, args)); }
 		public T GetStatic<T>(string fieldName) { return As<T>(javaClass?.GetField(fieldName, Statics)?.GetValue(null)); }

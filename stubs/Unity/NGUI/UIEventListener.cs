@@ -19,7 +19,6 @@ public class EventDelegate
 		return ed;
 	}
 
-	public static void Set(List<EventDelegate> list, Callback callback) { list.Clear(); Add(list, callback); }
 
 	public static void Execute(List<EventDelegate> list)
 	{

@@ -10,7 +10,7 @@ public abstract class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+	public enum Pivot { TopLeft, TopRight, Center }
 	public Color color = Color.white;
 	public Pivot rawPivot = Pivot.Center;
 	public int depth, width = 100, height = 100;

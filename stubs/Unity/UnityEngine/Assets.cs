@@ -8,7 +8,6 @@ namespace UnityEngine
 		readonly byte[] data;
 		public TextAsset(string name, byte[] data) { this.name = name; this.data = data; }
 		public string text { get { return Encoding.UTF8.GetString(data); } }
-		public byte[] bytes { get { return data; } }
 	}
 
 	public class Texture : Object
@@ -37,7 +36,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Shader shader;
-		public Texture mainTexture;
 		public int renderQueue = 2000;
 		public Material(Shader shader) { this.shader = shader; }
 		public void SetTextureOffset(string propertyName, Vector2 offset) { }
@@ -55,7 +53,6 @@ namespace UnityEngine
 	{
 		public Material material = new Material(null);
 		public int sortingOrder;
-		public bool enabled = true;
 	}
 	public class MeshRenderer : Renderer { }
 	public class LineRenderer : Renderer { }
@@ -71,16 +68,13 @@ namespace UnityEngine
 		public float duration = 5f;
 		public bool loop;
 		double startedAt = Time.now;
-		bool stopped;
-		public bool isPlaying { get { return !stopped && (loop || Time.now < startedAt + duration); } }
-		public void Play() { startedAt = Time.now; stopped = false; }
-		public void Stop() { stopped = true; }
+		public bool isPlaying { get { return loop || Time.now < startedAt + duration; } }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, mute;
+		public bool loop;
 		public float volume = 1f;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = clip != null; }
@@ -88,10 +82,10 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
-	public class Collider : Component { public bool enabled = true; }
+	public class Collider : Component { }
 	public class BoxCollider : Collider
 	{
-		public Vector3 center, size;
+		public Vector3 center;
 	}
 	// Orthographic camera over the fixed-size screen.
 	public class Camera : Behaviour

@@ -17,7 +17,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] types) : this(name, true) { foreach (Type t in types) AddComponent(t); }
 		internal GameObject(string name, bool inScene)
 		{
 			this.name = name;
@@ -85,21 +84,14 @@ namespace UnityEngine
 			foreach (Component c in components) if (!c.destroyed && t.IsInstanceOfType(c)) return c;
 			return null;
 		}
-		public T[] GetComponents<T>() { return Collect<T>(false, true, false); }
-		public T GetComponentInChildren<T>() { T[] a = Collect<T>(true, false, true); return a.Length > 0 ? a[0] : default(T); }
+		public T GetComponentInChildren<T>() { T[] a = Collect<T>(false, true); return a.Length > 0 ? a[0] : default(T); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(true, includeInactive, false); }
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = trans; t != null; t = t.parent)
-				if (t.gameObject.activeInHierarchy) { T c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-			return default(T);
-		}
+		public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(includeInactive, false); }
 
-		T[] Collect<T>(bool children, bool includeInactive, bool first)
+		T[] Collect<T>(bool includeInactive, bool first)
 		{
 			var list = new List<T>();
-			foreach (GameObject go in children ? trans.SelfAndDescendants() : new List<GameObject> { this })
+			foreach (GameObject go in trans.SelfAndDescendants())
 			{
 				if (!includeInactive && !go.activeInHierarchy) continue;
 				foreach (Component c in go.components)

@@ -1,10 +1,10 @@
-// Stand-in for Unity's Input (UnityEngine): touch, mouse and key state that the host console sets.
+// Stand-in for Unity's Input (UnityEngine): the touch state that the host console sets; no keyboard here.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Mouse0 = 323 }
+	public enum KeyCode { Space = 32 }
 
 	public struct Touch
 	{
@@ -17,18 +17,11 @@ namespace UnityEngine
 	public static class Input
 	{
 		static readonly List<Touch> touchList = new List<Touch>();
-		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		static bool mouseHeld, mouseDown, mouseUp;
 
 		public static LocationService location = new LocationService();
-		public static Vector3 mousePosition;
 		public static int touchCount { get { return touchList.Count; } }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
+		public static bool GetKeyDown(KeyCode key) { return false; }
 
 		// Set by the host: a touch for this frame (Began/Moved/Ended...); after each frame Began/Moved become Stationary and Ended/Canceled go.
 		public static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
@@ -39,14 +32,6 @@ namespace UnityEngine
 			if (i < 0) touchList.Add(n); else touchList[i] = n;
 		}
 		public static void ClearTouches() { touchList.Clear(); }
-		public static void SetMouse(Vector3 position, bool pressed)
-		{
-			mousePosition = position;
-			mouseDown = pressed && !mouseHeld;
-			mouseUp = !pressed && mouseHeld;
-			mouseHeld = pressed;
-		}
-		public static void SetKeyDown(KeyCode key) { keysDown.Add(key); }
 
 		internal static void EndFrame()
 		{
@@ -58,13 +43,11 @@ namespace UnityEngine
 				t.deltaPosition = Vector2.zero;
 				touchList[i] = t;
 			}
-			keysDown.Clear();
-			mouseDown = mouseUp = false;
 		}
 	}
 
-	public enum LocationServiceStatus { Stopped, Initializing, Running, Failed }
-	public struct LocationInfo { public float latitude, longitude, altitude; public double timestamp; }
+	public enum LocationServiceStatus { Stopped, Initializing, Failed }
+	public struct LocationInfo { public float latitude, longitude; }
 
 	// No location device here: the user has it switched off.
 	public class LocationService
@@ -73,6 +56,5 @@ namespace UnityEngine
 		public LocationServiceStatus status { get; private set; }
 		public LocationInfo lastData { get { return new LocationInfo(); } }
 		public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters) { status = LocationServiceStatus.Failed; }
-		public void Stop() { status = LocationServiceStatus.Stopped; }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's MonoBehaviour (UnityEngine): messages called by reflection, Invoke, coroutines.
+// Stand-in for Unity's MonoBehaviour (UnityEngine): messages called by reflection, coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -47,19 +47,8 @@ namespace UnityEngine
 			if (awoken && enabled && !go.dying && go.activeInHierarchy) Call("OnDisable");
 			if (awoken) Call("OnDestroy");
 			StopAllCoroutines();
-			CancelInvoke();
 			PlayerLoop.behaviours.Remove(this);
 		}
-
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			PlayerLoop.timers.Add(new PlayerLoop.Timer { owner = this, method = methodName, at = Time.now + time, rate = repeatRate });
-		}
-		public void CancelInvoke() { PlayerLoop.timers.RemoveAll(t => t.owner == this); }
-		public void CancelInvoke(string methodName) { PlayerLoop.timers.RemoveAll(t => t.owner == this && t.method == methodName); }
-		public bool IsInvoking() { return PlayerLoop.timers.Exists(t => t.owner == this); }
-		public bool IsInvoking(string methodName) { return PlayerLoop.timers.Exists(t => t.owner == this && t.method == methodName); }
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
@@ -85,8 +74,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { Stop(c => c.methodName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { Stop(c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Stop(c => c == routine); }
 		public void StopAllCoroutines() { Stop(c => true); }
 		void Stop(Predicate<Coroutine> which)
 		{

@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 		public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && destroyed); }
 		public override int GetHashCode() { return id; }
@@ -32,19 +31,9 @@ namespace UnityEngine
 			if (t > 0f) { PlayerLoop.After(t, () => Destroy(o)); return; }
 			if (!pendingDestroy.Contains(o)) pendingDestroy.Add(o);
 		}
-		public static void DestroyImmediate(Object o) { DestroyImmediate(o, false); }
-		public static void DestroyImmediate(Object o, bool allowDestroyingAssets) { if (!IsNull(o)) o.DestroyNow(); }
 		public static void DontDestroyOnLoad(Object o) { }
 		internal virtual void DestroyNow() { destroyed = true; }
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object o = Instantiate(original);
-			Transform t = o is GameObject ? ((GameObject)o).transform : o is Component ? ((Component)o).transform : null;
-			if (t != null) { t.position = position; t.rotation = rotation; }
-			return o;
-		}
 		public static Object Instantiate(Object original)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");

@@ -14,7 +14,7 @@ namespace UnityEngine
 		public static Exception LastError;
 		public static Action SceneBuilder;
 
-		internal class Timer { public MonoBehaviour owner; public string method; public Action action; public double at; public float rate; }
+		internal class Timer { public Action action; public double at; }
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Timer> timers = new List<Timer>();
@@ -54,9 +54,8 @@ namespace UnityEngine
 			foreach (Timer t in timers.ToArray())
 			{
 				if (Time.now < t.at - 1e-6 || !timers.Contains(t)) continue;
-				if (t.rate > 0f) t.at += t.rate; else timers.Remove(t);
-				if (t.action != null) t.action();
-				else if (!t.owner.destroyed) t.owner.Call(MonoBehaviour.FindMethod(t.owner.GetType(), t.method, 0), null);
+				timers.Remove(t);
+				t.action();
 			}
 			foreach (Coroutine c in coroutines.ToArray()) if (c.Ready) c.Advance();
 			coroutines.RemoveAll(c => c.done);

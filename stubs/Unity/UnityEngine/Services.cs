@@ -41,7 +41,7 @@ namespace UnityEngine
 		public static float Range(float min, float max) { return min + (float)(rnd.Next() / (int.MaxValue - 1.0)) * (max - min); }
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { OSXEditor = 0 }
 
 	public static class Application
 	{

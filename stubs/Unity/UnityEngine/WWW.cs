@@ -1,4 +1,4 @@
-// Stand-in for Unity's WWW, WWWForm, AssetBundle and Caching (UnityEngine): real HTTP/file downloads, zip bundles.
+// Stand-in for Unity's WWW, WWWForm, AssetBundle and Caching (UnityEngine): real HTTP GET/file downloads, zip bundles.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,21 +17,20 @@ namespace UnityEngine
 
 		public string url { get; private set; }
 
-		public WWW(string url) : this(url, (WWWForm)null) { }
-		public WWW(string url, WWWForm form)
+		public WWW(string url)
 		{
 			this.url = url;
-			task = url.StartsWith("file://") ? Task.FromResult(ReadFile(url)) : Task.Run(() => Fetch(url, form));
+			task = url.StartsWith("file://") ? Task.FromResult(ReadFile(url)) : Task.Run(() => Fetch(url));
 		}
 
-		async Task<byte[]> Fetch(string u, WWWForm form)
+		async Task<byte[]> Fetch(string u)
 		{
 			try
 			{
 				// This machine has no outside network: only loopback hosts are reached.
 				Uri uri;
 				if (!Uri.TryCreate(u, UriKind.Absolute, out uri) || !uri.IsLoopback) { err = "no network to " + u; return new byte[0]; }
-				HttpResponseMessage r = form == null ? await http.GetAsync(u) : await http.PostAsync(u, new FormUrlEncodedContent(form.fields));
+				HttpResponseMessage r = await http.GetAsync(u);
 				if (!r.IsSuccessStatusCode) { err = (int)r.StatusCode + " " + r.ReasonPhrase; return new byte[0]; }
 				return await r.Content.ReadAsByteArrayAsync();
 			}
@@ -55,16 +54,12 @@ namespace UnityEngine
 		public string error { get { task.Wait(); return err; } }
 		public byte[] bytes { get { return task.Result; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
-		public Texture2D texture { get { Texture2D t = new Texture2D(1, 1); t.LoadImage(bytes); return t; } }
 		public AssetBundle assetBundle { get { return err != null || bytes.Length == 0 ? null : new AssetBundle(bytes) { name = Path.GetFileName(url) }; } }
 		public void Dispose() { }
 	}
 
 	public class WWWForm
 	{
-		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
-		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 	}
 
 	// A bundle is a zip archive; each entry is one asset, named by its file name without extension.
