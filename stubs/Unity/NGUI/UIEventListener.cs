@@ -19,7 +19,6 @@ public class EventDelegate
 		return ed;
 	}
 
-
 	public static void Execute(List<EventDelegate> list)
 	{
 		if (list != null) foreach (EventDelegate d in list.ToArray()) if (d != null) d.Execute();
