@@ -29,6 +29,18 @@ public class HornInfoItem : GWindow, INoticeResponder
 		this.mChatModel = (Common.facade.RetrieveModel("ChatModel") as ChatModel);
 	}
 
+	// The banner is nested in the battle window, which UIManager registers alone, so it
+	// registers itself while it is on screen.
+	private void OnEnable()
+	{
+		Common.facade.RegisterResponder(this);
+	}
+
+	private void OnDisable()
+	{
+		Common.facade.RemoveResponder(this);
+	}
+
 	public IList<string> NotificationList()
 	{
 		return this._noticeList;

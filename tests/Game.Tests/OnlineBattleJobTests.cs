@@ -77,20 +77,23 @@ public class OnlineBattleJobTests
 		}
 	}
 
-	// Broadcasts in a battle: the battle window's banner shows a player's horn at once, the system ones 10 s apart after it.
+	// Broadcasts in a battle: the battle window's banner, empty at first, shows a horn that comes mid-battle at once, the system ones 10 s apart after it.
 	[Fact]
 	public void BroadcastsShowOnTheBattleBanner()
 	{
-		string radio = "push SendSmallRadioInfo 0 [[[\"Sale!\", \"Ann\", 4, \"1700000200000\", 10001, 5, 2, 0]], [\"\"], [-1]] after C2GSEnterRoomAsk\n"
-			+ "push SendSystemRadioInfo 0 [[[\"Maintenance at 2am\", \"\", 3, \"1700000000000\", -1, 0, 0, 0], [\"Double points\", \"\", 3, \"1700000001000\", -1, 0, 0, 0]], [\"\", \"\"]] after C2GSEnterRoomAsk\n";
+		string radio = "push SendSystemRadioInfo 0 [[[\"Maintenance at 2am\", \"\", 3, \"1700000000000\", -1, 0, 0, 0], [\"Double points\", \"\", 3, \"1700000001000\", -1, 0, 0, 0]], [\"\", \"\"]] after C2GSSnakeMove\n"
+			+ "push SendSmallRadioInfo 0 [[[\"Sale!\", \"Ann\", 4, \"1700000200000\", 10001, 5, 2, 0]], [\"\"], [-1]] after C2GSSnakeMove\n";
 		using (Match m = new Match(Room + radio))
 		{
 			m.Play();
-			Assert.True(m.Game.Until(() => Flat(m.Game).Contains("HornInfoItem\nm_txt_nick \"Ann: \"\nm_txt_horn \"Sale!\"")), m.Game.Screen());
-			m.Game.Do("frames 660");
-			Assert.Contains("m_txt_horn \"Maintenance at 2am\"", m.Game.Screen());
+			Assert.Contains("HornInfoItem\nm_txt_nick \"\"\nm_txt_horn \"\"", Flat(m.Game));
+			m.Steer();
+			m.Game.Do("wait 1");
+			Assert.Contains("HornInfoItem\nm_txt_nick \"Ann: \"\nm_txt_horn \"Sale!\"", Flat(m.Game));
 			m.Game.Do("frames 600");
 			Assert.Contains("m_txt_horn \"Double points\"", m.Game.Screen());
+			m.Game.Do("frames 600");
+			Assert.Contains("m_txt_horn \"Maintenance at 2am\"", m.Game.Screen());
 		}
 	}
 
