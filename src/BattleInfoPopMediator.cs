@@ -94,7 +94,7 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder
 	{
 		// Notifications can arrive after the window object is destroyed; Unity's overloaded null
 		// check catches that.
-		if (gameObject == null)
+		if (this == null)
 		{
 			return;
 		}
@@ -148,7 +148,7 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder
 
 	private void updateList()
 	{
-		if (gameObject == null)
+		if (this == null)
 		{
 			return;
 		}

@@ -227,7 +227,7 @@ public class PhotoAlbumUIWinMediator : GWindow,INoticeResponder
 
 	private void initPhoteGrid()
 	{
-		if (gameObject == null) 
+		if (this == null)
 		{
 			return;
 		}

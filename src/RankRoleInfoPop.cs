@@ -387,7 +387,7 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
     /// </summary>
     private void onGetOtherRoleSucc()
     {
-        if (base.gameObject == null)
+        if (this == null)
         {
             return;
         }
