@@ -73,14 +73,12 @@ public class JJSDKToUnity : MonoBehaviour
         // notification is posted.
         Common.ui.HideNetWorkModal();
         int ret = BACK_ERR;
-        string[] ins = result.Split('_');
+        string[] ins = result.Split(new char[] { '_' }, 2);
         if (ins.Length > 1)
         {
             ret = int.Parse(ins[0]);
             if (ret == JJ_ACCOUNT_SUCCESS)
             {
-                // ins[1] ends at the next '_', so only the JSON text before any underscore inside
-                // it is parsed.
                 string jsonStr = ins[1];
                 JsonData jd = JsonMapper.ToObject(new JsonReader(jsonStr));
                 JJIOSAccountVO.jj_account_uid = int.Parse(jd["userId"].ToString());
@@ -110,7 +108,7 @@ public class JJSDKToUnity : MonoBehaviour
     {
         Common.ui.HideNetWorkModal();
         int ret = BACK_ERR;
-        string[] ins = result.Split('_');
+        string[] ins = result.Split(new char[] { '_' }, 2);
         if (ins.Length > 1)
         {
             ret = int.Parse(ins[0]);
@@ -220,7 +218,7 @@ public class JJSDKToUnity : MonoBehaviour
     {
         Common.ui.HideNetWorkModal();
         int ret = BACK_ERR;
-        string[] ins = retcode.Split('_');
+        string[] ins = retcode.Split(new char[] { '_' }, 2);
         if (ins.Length > 1)
         {
             ret = int.Parse(ins[0]);
