@@ -29,7 +29,7 @@ public class LBSService : MonoBehaviour
         {
             Debug.Log("isEnabledByUser value is:" + Input.location.isEnabledByUser
                 + " Please turn on the GPS");
-            yield return false;
+            yield break;
         }
         // Desired accuracy and update distance, both 10 metres.
         Input.location.Start(10.0f, 10.0f);
@@ -44,12 +44,14 @@ public class LBSService : MonoBehaviour
         if (maxWait < 1)
         {
             Debug.Log("Init GPS service time out");
-            yield return false;
+            Input.location.Stop();
+            yield break;
         }
 
         if (Input.location.status == LocationServiceStatus.Failed)
         {
             Debug.Log("Unable to determine device location");
+            Input.location.Stop();
             yield return false;
         }
         else
@@ -59,6 +61,7 @@ public class LBSService : MonoBehaviour
             // x holds latitude and y longitude, which is the "lat,lng" order the geocoder query
             // takes.
             y = Input.location.lastData.longitude;
+            Input.location.Stop();
             WWW www = new WWW(url + "&location=" + x + "," + y);
             yield return www;
             if (www.error != null)

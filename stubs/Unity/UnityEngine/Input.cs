@@ -56,5 +56,6 @@ namespace UnityEngine
 		public LocationServiceStatus status { get; private set; }
 		public LocationInfo lastData { get { return new LocationInfo(); } }
 		public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters) { status = LocationServiceStatus.Failed; }
+		public void Stop() { status = LocationServiceStatus.Stopped; }
 	}
 }
