@@ -27,6 +27,10 @@ public class Loom : MonoBehaviour
     public static int maxThreads = 1;
     static int numThreads;
 
+    // Main-thread id and the last engine time read there, for callers on other threads.
+    private static int _mainThreadId;
+    private static volatile float _lastTime;
+
     private static Loom _current;
 
     private int count;
@@ -88,7 +92,8 @@ public class Loom : MonoBehaviour
         {
             lock (Current._delayed)
             {
-                Current._delayed.Add(new DelayedQueueItem { time = Time.time + time, action = action });
+                float now = Thread.CurrentThread.ManagedThreadId == _mainThreadId ? Time.time : _lastTime;
+                Current._delayed.Add(new DelayedQueueItem { time = now + time, action = action });
             }
         }
         else
@@ -106,7 +111,10 @@ public class Loom : MonoBehaviour
 
         if (Current != null)
         {
-            Current.OneActionQueue.Enqueue(ac);
+            lock (Current.OneActionQueue)
+            {
+                Current.OneActionQueue.Enqueue(ac);
+            }
         }
     }
 
@@ -137,6 +145,8 @@ public class Loom : MonoBehaviour
     {
         _current = this;
         initialized = true;
+        _mainThreadId = Thread.CurrentThread.ManagedThreadId;
+        _lastTime = Time.time;
     }
 
     /// <summary>
@@ -152,6 +162,7 @@ public class Loom : MonoBehaviour
     }
     void Update()
     {
+        _lastTime = Time.time;
         if (_actions.Count > 0)
         {
             lock (_actions)
@@ -198,7 +209,12 @@ public class Loom : MonoBehaviour
         // Only one action from this queue runs per frame.
         if (OneActionQueue.Count > 0)
         {
-            OneActionQueue.Dequeue()();
+            Action one;
+            lock (OneActionQueue)
+            {
+                one = OneActionQueue.Dequeue();
+            }
+            one();
         }
 
     }
