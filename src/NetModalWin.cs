@@ -40,7 +40,7 @@ public class NetModalWin : GWindow
 		StartCoroutine(showAnim());
 
 		if(isclose){
-			StartCoroutine(hideNetModel());
+			StartCoroutine("hideNetModel");
 		}
 	}
 
