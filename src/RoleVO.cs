@@ -109,6 +109,7 @@ public class RoleVO  {
         }
 
         vo.headAvatarList.Clear();
+        List<StItem> owned_list = new List<StItem>();
         foreach (int key in StaticDataModel.mStaticBallDic.Keys) {
             AvatarVO a = AvatarVO.Parse(key);
             if (base_list.Contains(a.local.baseId)) {
@@ -116,7 +117,7 @@ public class RoleVO  {
             }
             bool isHas = false;
             int hasindex = -1;
-            // Scans the owned ids that remain for this avatar's family star and for an exact id
+            // Scans the owned ids for this avatar's family star and for an exact id
             // match.
             for (int j = 0; j < headIds.Count; j++) {
                 AvatarVO aa = AvatarVO.Parse(headIds[j].id);
@@ -135,11 +136,14 @@ public class RoleVO  {
                 }
             }
             if (isHas) {
-                // Removing the matched entry shortens later scans; this mutates the caller's list.
-                headIds.RemoveAt(hasindex);
+                // Matched entries are removed from the caller's list once all avatars are scanned.
+                owned_list.Add(headIds[hasindex]);
             }
             vo.headAvatarList.Add(a);
 
+        }
+        for (int k = 0; k < owned_list.Count; k++) {
+            headIds.Remove(owned_list[k]);
         }
         vo.headAvatarList.Sort(sortIdDesc);
         return vo;
