@@ -80,7 +80,7 @@ public class SkillEffect : MonoBehaviour
         if (mEffect != null && !mEffect.isPlaying)
         {
             // If the particles finish before triggerTime, the callback still runs here, once.
-            if (!mHasTriggered && mTriggerCall != null && mTriggerCall.Target.ToString() != "null")
+            if (!mHasTriggered && mTriggerCall != null && (mTriggerCall.Target == null || mTriggerCall.Target.ToString() != "null"))
             {
                 mTriggerCall();
             }
