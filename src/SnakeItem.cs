@@ -121,9 +121,9 @@ public class SnakeItem : MonoBehaviour
                         Vector2 v2 = new Vector2(1f, 0.5f);
                         Sprite temoSprite = Sprite.Create(temp2D, r, v2, temp2D.width);
                         s_ip.sprite = temoSprite;
-                        // Add throws if two loads for the same country finish before either one is
-                        // cached.
-                        roleSpriteTempDic.Add(resId, temoSprite);
+                        // A later load for the same country that finishes before the first is
+                        // cached replaces the stored sprite.
+                        roleSpriteTempDic[resId] = temoSprite;
                         s_ip.gameObject.SetActive(true);
                     }
 

@@ -376,7 +376,7 @@ public class StandaloneSnakeItem : MonoBehaviour {
 						
 						s_ip.sprite = sp;
 						
-						roleSpriteTempDic.Add( resId , sp );
+						roleSpriteTempDic[resId] = sp;
 						s_ip.gameObject.SetActive(true);
 					}
 		        });
