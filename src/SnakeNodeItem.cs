@@ -193,18 +193,25 @@ public class SnakeNodeItem : MonoBehaviour
             }
             else
             {
-                Common.res.GetSnakeSkinId(mSkinId, (asset) =>
+                string requestId = mSkinId;
+                Common.res.GetSnakeSkinId(requestId, (asset) =>
                 {
                     if (asset == null)
                     {
-                        noSpriteUseDef();
+                        if (mSkinId == requestId)
+                        {
+                            noSpriteUseDef();
+                        }
                     }
                     else
                     {
                         Sprite temoSprite = (Sprite)asset;
-                        s_skin.sprite = temoSprite;
-                        s_skin.gameObject.SetActive(true);
-                        nodeSpriteTempDic[mSkinId] = temoSprite;
+                        nodeSpriteTempDic[requestId] = temoSprite;
+                        if (mSkinId == requestId)
+                        {
+                            s_skin.sprite = temoSprite;
+                            s_skin.gameObject.SetActive(true);
+                        }
                     }
                 });
             }
