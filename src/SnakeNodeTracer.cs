@@ -16,6 +16,7 @@ public class SnakeNodeTracer : MonoBehaviour
     public void init(SnakeNodeTracer prenode)
     {
         tracer = prenode;
+        target = lastTarget = transform.position;
     }
     // Use this for initialization
     void Start()
@@ -31,6 +32,7 @@ public class SnakeNodeTracer : MonoBehaviour
             // Pushes the target along the leader's direction by the overshoot. For example, gap
             // 2.5 with onelen 2 moves it 0.5.
             target = lastTarget + (dis - onelen) * tracer.dir;
+            lastTarget = target;
             Debug.Log(target.x + " " + target.y);
             dir = target - new Vector2(this.transform.position.x, this.transform.position.y);
             dir.Normalize();
