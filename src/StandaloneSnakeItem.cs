@@ -551,6 +551,7 @@ public class StandaloneSnakeItem : MonoBehaviour {
 		
 		int handleNodeIndex = 1;
 		for(int i = 0 ; i < node_expole_num ; i++ ){
+			handleNodeIndex = 1;
 			float sddis = (expole - i ) ;
 			sddis = sddis > 1 ? 1 : sddis;
 			
