@@ -271,12 +271,14 @@ public class UIScrollViewLooper : MonoBehaviour
     public void RemoveElementVO(object vo)
     {
         int id = mLeftIndex;
+        ElementUpdateHandler updateCall = elementUpdateCall;
         mAllVOList.Remove(vo);
         object[] arr = new object[mAllVOList.Count];
         mAllVOList.CopyTo(arr);
-        // Clear also drops elementUpdateCall, so rebuilt elements get no update callback unless it
-        // is set again before StartLoop runs.
+        // Clear also drops elementUpdateCall, so it is kept here and set again before StartLoop
+        // runs.
         Clear();
+        elementUpdateCall = updateCall;
         for (int i = 0; i < arr.Length; i++)
         {
             AddElementVO(arr[i]);    
@@ -304,8 +306,8 @@ public class UIScrollViewLooper : MonoBehaviour
         if(m_element_grid.arrangement == UIGrid.Arrangement.Vertical)
         {
             float yy = index * m_element_grid.cellHeight;
-            m_scroll_panel.transform.localPosition = mAwakePos + new Vector3(0, -yy, 0);
-            m_scroll_panel.clipOffset = mAwakeClipOffset + new Vector2(0,yy);
+            m_scroll_panel.transform.localPosition = mAwakePos + new Vector3(0, yy, 0);
+            m_scroll_panel.clipOffset = mAwakeClipOffset + new Vector2(0,-yy);
         }
         else
         {
