@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class UmengManager : MonoBehaviour {
 
-	private bool isPause = true;
+	private bool isPause = false;
 	// Use this for initialization
 	void Start () {
 		DontDestroyOnLoad (transform.gameObject);
@@ -11,8 +11,8 @@ public class UmengManager : MonoBehaviour {
 
 	void OnApplicationPause()
 	{
-		// Alternates pause and resume on each callback. It starts true because Start has already
-		// reported a resume.
+		// Alternates pause and resume on each callback. It starts false because the engine's first
+		// callback at startup reports a not-paused state.
 		if (isPause) {
 			Umeng.Analytics.onPause ();
 		} else {
