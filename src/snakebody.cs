@@ -125,9 +125,9 @@ public class snakebody : MonoBehaviour
                 SnakeNodeVO cur = nodelist[i];
                 SnakeNodeVO next = nodelist[i + 1];
                 float dist = Vector2.Distance(cur.pos, next.pos);
-                // Rounded up here but rounded down when the pills are created, so segment bounds
-                // can be off by one pill.
-                int pillNum = Mathf.CeilToInt(dist / 2f);
+                // Rounded down, the same way as when the pills are created, so segment bounds
+                // line up with the pills.
+                int pillNum = (int)(dist / 2f);
                 pillIndex -= pillNum;
                 nodeIndexList.Add(pillIndex);
             }
