@@ -142,10 +142,10 @@ public class snakehaha : MonoBehaviour
                 metaData = nodedatalist[nodeindx] - nodedatalist[nodeindx - 1];
                 metaData.Normalize();
                 float excess = onelen - excessLen;
-                // The first tile is placed at pa's position in local space.
+                // The first tile is placed at pa's position in world space.
                 if (i == 0)
                 {
-                    snakeTile.transform.localPosition = su;
+                    snakeTile.transform.position = su;
                 }
                 else
                 {
