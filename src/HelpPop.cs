@@ -33,23 +33,23 @@ public class HelpPop : GWindow
 		// A GMT value is appended as a query string so each open bypasses cached copies of the
 		// page.
 		string url = Common.resTxtHost + "help.html?" + MyTools.GMT();
-		float num = 1f;
+		float scale = 1f;
 		// For screens wider than 3:2, the scale comes from a 640 height. Otherwise it comes from a
 		// 1136 width. Example: 1920x1080 gives a ratio of 1.78, so the scale is 1080/640 = 1.6875.
-		if ((float)Screen.width * 1f / (float)Screen.height > 1.5f)
+		if ((float)Screen.width / Screen.height > 1.5f)
 		{
-			num = (float)Screen.height * 1f / 640f;
+			scale = Screen.height / 640f;
 		}
 		else
 		{
-			num = (float)Screen.width * 1f / 1136f;
+			scale = Screen.width / 1136f;
 		}
 		this.webview = Common.res.AddChildLocal(this.web_layer, "UI/Common/WebViewObject").GetComponent<WebViewObject>();
 		this.webview.Init(null);
 		// Centers a 580x400 design-unit web view. Example: at 1920x1080 with a scale of 1.6875,
 		// the side margins are (1920-978.75)/2 = 470 and the top and bottom margins are
 		// (1080-675)/2 = 202.
-		this.webview.SetMargins((int)(((float)Screen.width - 580f * num) / 2f), (int)(((float)Screen.height - 400f * num) / 2f), (int)(((float)Screen.width - 580f * num) / 2f), (int)(((float)Screen.height - 400f * num) / 2f));
+		this.webview.SetMargins((int)((Screen.width - 580f * scale) / 2f), (int)((Screen.height - 400f * scale) / 2f), (int)((Screen.width - 580f * scale) / 2f), (int)((Screen.height - 400f * scale) / 2f));
 		this.webview.LoadURL(url);
 		this.webview.SetVisibility(true);
 	}

@@ -109,10 +109,10 @@ public class HornInfoItem : GWindow, INoticeResponder
 			this.lastHornUpdateTime = Time.realtimeSinceStartup;
 		}
 		float x = this.m_txt_nick.transform.localPosition.x;
-		float num = this.m_txt_nick.printedSize.x;
+		float nickWidth = this.m_txt_nick.printedSize.x;
 		// Places the message directly after the nick's printed width, so it follows the name
 		// without overlapping it.
-		this.m_txt_horn.transform.localPosition = new Vector3(x + num, this.m_txt_horn.transform.localPosition.y, this.m_txt_horn.transform.localPosition.z);
+		this.m_txt_horn.transform.localPosition = new Vector3(x + nickWidth, this.m_txt_horn.transform.localPosition.y, this.m_txt_horn.transform.localPosition.z);
 	}
 
 	private void Update()

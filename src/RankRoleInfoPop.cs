@@ -128,16 +128,16 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
         {
             return;
         }
-        int num = this.mvo.isPingbi;
-        if (num == 0)
+        int pingbi = this.mvo.isPingbi;
+        if (pingbi == 0)
         {
-            num = 1;
+            pingbi = 1;
         }
-        else if (num == 1)
+        else if (pingbi == 1)
         {
-            num = 0;
+            pingbi = 0;
         }
-        this.mFriendModel.DoPingbiListOptionAsk(this.mvo.roleId, num);
+        this.mFriendModel.DoPingbiListOptionAsk(this.mvo.roleId, pingbi);
     }
 
     private void onGrxxClick(GameObject go)
@@ -162,18 +162,18 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
         }
         // zanstate 0 sends a like and then waits for the reply notice. zanstate 1 means already
         // liked and opens the flower popup. No request is sent to unlike.
-        int num = this.mvo.zanstate;
-        if (num == 0)
+        int zanState = this.mvo.zanstate;
+        if (zanState == 0)
         {
-            num = 1;
-            this.mInfoModel.DoDianzanAsk(this.mvo.roleId, num);
+            zanState = 1;
+            this.mInfoModel.DoDianzanAsk(this.mvo.roleId, zanState);
             // Blocks repeat requests until mv_dian_zan_succ or mv_dian_zan_fail arrives.
             this.isZaning = true;
             // Makes the next setZan play the +1 fly animation instead of just setting the count.
             this.isSelfZan = true;
             return;
         }
-        if (num == 1)
+        if (zanState == 1)
         {
             Common.ui.OpenPopUpWindow("UI/Social/FlowerPop", null, true);
         }
@@ -417,37 +417,38 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
             this.m_btn_follow_over.SetActive(false);
             this.m_txt_fans.text = this.mvo.fanNum.ToString();
             this.m_txt_follow.text = this.mvo.followNum.ToString();
-            // num is 0 when offline (roomType -1) and 1 otherwise. It picks the role_state_ key.
-            int num = 0;
+            // stateIndex is 0 when offline (roomType -1) and 1 otherwise. It picks the role_state_
+            // key.
+            int stateIndex = 0;
             if (this.mvo.roomType == -1)
             {
-                num = 0;
+                stateIndex = 0;
             }
             else
             {
-                num = 1;
+                stateIndex = 1;
             }
-            string key = "role_state_" + num;
-            string text = string.Empty;
-            if (num == 0)
+            string key = "role_state_" + stateIndex;
+            string stateText = string.Empty;
+            if (stateIndex == 0)
             {
-                text = "[494949]" + Lang.Get(key) + "[-]";
+                stateText = "[494949]" + Lang.Get(key) + "[-]";
             }
             else
             {
-                text = "[2D692D]" + Lang.Get(key) + "[-]";
+                stateText = "[2D692D]" + Lang.Get(key) + "[-]";
                 // roomType 5 shows role_state_2. Room types other than -1, 3 and 5 show the
                 // "playing" tip instead, overriding role_state_1.
                 if (this.mvo.roomType == 5)
                 {
-                    text = "[2D692D]" + Lang.Get("role_state_2") + "[-]";
+                    stateText = "[2D692D]" + Lang.Get("role_state_2") + "[-]";
                 }
                 if (this.mvo.roomType != -1 && this.mvo.roomType != 3 && this.mvo.roomType != 5)
                 {
-                    text = "[2D692D]" + Lang.Get("role_isplaying_tip") + "[-]";
+                    stateText = "[2D692D]" + Lang.Get("role_isplaying_tip") + "[-]";
                 }
             }
-            this.m_txt_state.text = text;
+            this.m_txt_state.text = stateText;
             // Join and watch are disabled when offline, for room types 1, 3 and 5, or when isLiXin
             // is set.
             if (this.mvo.roomType == -1 || this.mvo.roomType == 3 || this.mvo.isLiXin || this.mvo.roomType == 1 || this.mvo.roomType == 5)
@@ -527,26 +528,26 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
         {
             this.m_txt_no_photo.SetActive(false);
             int count = this.mvo.photoLists.Count;
-            bool flag = this.mvo.roleId == this.mInfoModel.selfRoleVO.roleId;
-            bool flag2 = false;
-            int num = this.mvo.photoLists.Count + 1;
-            num = ((num <= 4) ? num : 4);
-            for (int i = 0; i < num; i++)
+            bool isSelf = this.mvo.roleId == this.mInfoModel.selfRoleVO.roleId;
+            bool isEmptySlot = false;
+            int slotCount = this.mvo.photoLists.Count + 1;
+            slotCount = ((slotCount <= 4) ? slotCount : 4);
+            for (int i = 0; i < slotCount; i++)
             {
-                PhotoItem component = Common.res.AddChildLocal(this.m_grid_photo.gameObject, "UI/Social/PhotoItem").GetComponent<PhotoItem>();
+                PhotoItem photoItem = Common.res.AddChildLocal(this.m_grid_photo.gameObject, "UI/Social/PhotoItem").GetComponent<PhotoItem>();
                 if (i < count)
                 {
-                    component.vo = this.mvo.photoLists[i];
+                    photoItem.vo = this.mvo.photoLists[i];
                 }
                 else
                 {
-                    component.vo = null;
-                    flag2 = true;
+                    photoItem.vo = null;
+                    isEmptySlot = true;
                 }
-                // Only empty slots on the player's own profile show the add icon, since flag2
-                // turns true only from the first slot past the photos.
-                component.isShowAdd = (flag && flag2);
-                UIEventListener.Get(component.gameObject).onClick = new UIEventListener.VoidDelegate(this.onImgClick);
+                // Only empty slots on the player's own profile show the add icon, since
+                // isEmptySlot turns true only from the first slot past the photos.
+                photoItem.isShowAdd = (isSelf && isEmptySlot);
+                UIEventListener.Get(photoItem.gameObject).onClick = new UIEventListener.VoidDelegate(this.onImgClick);
             }
         }
         // Forces the grid to re-lay out children that were just added or destroyed.

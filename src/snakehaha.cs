@@ -172,8 +172,8 @@ public class snakehaha : MonoBehaviour
             {
                 putBackToSnakeFoodPool(tileList[i]);
             }
-            int num = tileList.Count - itemcount;
-            for (int i = 0; i < num; i++)
+            int surplus = tileList.Count - itemcount;
+            for (int i = 0; i < surplus; i++)
             {
                 tileList.RemoveAt(tileList.Count - 1);
             }
@@ -188,7 +188,7 @@ public class snakehaha : MonoBehaviour
         int count = nodelist.Count;
         tempList.Clear();
         float onelen = 1;
-        float num = 0;
+        float totalLength = 0;
         // Uses only the first pa.indx points and skips consecutive duplicates left by addNodeList.
         for (int i = 0; i < pa.indx; i++)
         {
@@ -202,8 +202,8 @@ public class snakehaha : MonoBehaviour
         for (int i = 0; i < tempList.Count - 1; i++)
         {
             // Polyline length. For example, (0,0),(3,0),(3,4) gives 7.
-            num += Vector2.Distance(tempList[i],tempList[i+1]);
+            totalLength += Vector2.Distance(tempList[i],tempList[i+1]);
         }
-        renderSnakebody(tempList, onelen, num);
+        renderSnakebody(tempList, onelen, totalLength);
     }
 }
