@@ -117,23 +117,23 @@ public class JJIOSFindPwdPop : GWindow,INoticeResponder
     {
         switch (rstcode)
         {
-            case 0:
+            case JJSDKToUnity.JJ_ACCOUNT_SUCCESS:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get("m_reset_pwd_succ"));//修改密码成功
                 Common.ui.ClosePopUpWinByName(winName);
                 break;
-            case 5001:
+            case JJSDKToUnity.TK_RESULT_PWD_NEWPWD_ILLEGAL:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_pwd_newpwd_illegal));//新密码非法
                 break;
-            case 5002:
+            case JJSDKToUnity.TK_RESULT_PWD_SAME_PWD:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_pwd_same_pwd));
                 break;
-            case 5003:
+            case JJSDKToUnity.TK_RESULT_PWD_SMS_CODE_ERROR:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_sms_code_error));
                 break;
-            case 5004:
+            case JJSDKToUnity.TK_RESULT_PWD_LOGIN_NAME_NOT_EXIST:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_pwd_login_name_not_exist));
                 break;
-            case 5005:
+            case JJSDKToUnity.TK_RESULT_PWD_RESET_ERROR:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_pwd_reset_error));
                 break;
             default:
@@ -145,7 +145,7 @@ public class JJIOSFindPwdPop : GWindow,INoticeResponder
 
     private void onGetSmsCodeFinished(int rstcode)
     {
-        if (rstcode != 0)
+        if (rstcode != JJSDKToUnity.JJ_ACCOUNT_SUCCESS)
         {
             Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_get_sms_code_error));//获取短信验证码错误
         }

@@ -71,7 +71,7 @@ public class JJIOSRegisterPop : GWindow , INoticeResponder
 	
 	private void onGetSmsCodeFinished(int rstcode)
 	{
-		if( rstcode!=0 )
+		if( rstcode!=JJSDKToUnity.JJ_ACCOUNT_SUCCESS )
 		{
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_get_sms_code_error) );
 		}
@@ -94,32 +94,32 @@ public class JJIOSRegisterPop : GWindow , INoticeResponder
 	{
 		switch( rstcode )
 		{
-			case -1:
+			case JJSDKToUnity.BACK_ERR:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_back_err) );
 				break;
-			case 0:
+			case JJSDKToUnity.JJ_ACCOUNT_SUCCESS:
 				// 注册成功登录
 				onRegisterSucc();
 				break;
-			case 1001:
+			case JJSDKToUnity.TK_RESULT_USRREG_LOGINNAME_ALREADY_EXIST:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_loginname_already_exist) );
 				break;
-			case 1002:
+			case JJSDKToUnity.TK_RESULT_USRREG_LOGINNAME_ILLEGAL:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_loginname_illegal) );
 				break;
-			case 1003:
+			case JJSDKToUnity.TK_RESULT_USRREG_NICKNAME_ILLEGAL:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_nickname_illegal) );
 				break;
-			case 1004:
+			case JJSDKToUnity.TK_RESULT_USRREG_NICKNAME_ALREADY_EXIST:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_nickname_already_exist) );
 				break;
-			case 1005:
+			case JJSDKToUnity.TK_RESULT_USRREG_PWD_ILLEGAL:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_pwd_illegal) );
 				break;
-			case 1006:
+			case JJSDKToUnity.TK_RESULT_USRREG_VERIFYCODE_ERROR:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_verifycode_error) );
 				break;
-			case 1007:
+			case JJSDKToUnity.TK_RESULT_USRREG_VERIFYCODE_INVALID:
 				Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_verifycode_invalid) );
 				break;
 		}

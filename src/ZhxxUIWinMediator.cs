@@ -351,25 +351,25 @@ public class ZhxxUIWinMediator : GWindow ,INoticeResponder {
     {
         switch (rstcode)
         {
-            case -1:
+            case JJSDKToUnity.BACK_ERR:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_back_err));
                 break;
-            case 0:
+            case JJSDKToUnity.JJ_ACCOUNT_SUCCESS:
                 onJJUpRegsiterSucc();
                 break;
-            case 3005:
+            case JJSDKToUnity.TK_RESULT_UPGRADE_PWD_ILLEGAL:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_pwd_illegal));
                 break;//密码非法
-            case 3001:
+            case JJSDKToUnity.TK_RESULT_UPGRADE_LOGINNAME_ALREADY_EXIST:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_loginname_already_exist));
                 break;//登录名已存在
-            case 3006:
+            case JJSDKToUnity.TK_RESULT_UPGRADE_VERIFYCODE_ERROR:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_sms_code_error));
                 break;//短信验证码错误
-            case 3007:
+            case JJSDKToUnity.TK_RESULT_UPGRADE_VERIFYCODE_INVALID:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_verifycode_invalid));
                 break;//验证码失效
-            case 3002:
+            case JJSDKToUnity.TK_RESULT_UPGRADE_LOGINNAME_ILLEGAL:
                 Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_loginname_illegal));
                 break;//登录名非法
             default:
@@ -392,7 +392,7 @@ public class ZhxxUIWinMediator : GWindow ,INoticeResponder {
 
     private void onGetSmsCodeFinished(int rstcode)
     {
-        if (rstcode != 0)
+        if (rstcode != JJSDKToUnity.JJ_ACCOUNT_SUCCESS)
         {
             Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_get_sms_code_error));//获取短信验证码错误
         }

@@ -342,35 +342,35 @@ public class InfoModel : Model, INoticeResponder{
 
 	private void onJJIOSLoginFinish(int rstcode){
 		switch(rstcode){
-		case -1:
+		case JJSDKToUnity.BACK_ERR:
 			//失败
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_back_err));  
 			break;
-		case 0:
+		case JJSDKToUnity.JJ_ACCOUNT_SUCCESS:
 			//成功
 			onJJIOSLoginSucc(JJIOSAccountVO.isSendToServer);
 			break;
-		case 2001:
+		case JJSDKToUnity.TK_RESULT_LOGIN_PWD_ERROR:
 			//密码错误
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_pwd_error));  
 			break;
-		case 2002:
+		case JJSDKToUnity.TK_RESULT_LOGIN_USER_FORBIDDEN:
 			//被封号
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_user_forbidden));  
 			break;
-		case 2003:
+		case JJSDKToUnity.TK_RESULT_LOGIN_SMS_CODE_ERROR:
 			//验证码错误
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_sms_code_error));  
 			break;
-		case 2004:
+		case JJSDKToUnity.TK_RESULT_LOGIN_VERIFYCODE_INVALID:
 			//验证码无效
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_verifycode_invalid));  
 			break;
-		case 2005:
+		case JJSDKToUnity.TK_RESULT_LOGIN_LOGINNAME_ILLEGAL:
 			//用户名非法
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_login_loginname_illegal));  
 			break;
-		case 2007:
+		case JJSDKToUnity.TK_RESULT_LOGIN_PWD_ILLEGAL:
 			//密码非法
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(Lang.jj_tk_result_usrreg_pwd_illegal));  
 			break;
@@ -381,7 +381,7 @@ public class InfoModel : Model, INoticeResponder{
 		}
 
 		//login is not succ
-		if(rstcode != 0){
+		if(rstcode != JJSDKToUnity.JJ_ACCOUNT_SUCCESS){
 			Common.ui.OpenPopUpWindow("UI/JJIOS/JJIOSLoginPop");
 		}
 
