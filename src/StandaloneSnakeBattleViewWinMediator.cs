@@ -346,6 +346,11 @@ public class StandaloneSnakeBattleViewWinMediator : GWindow
 		MyTools.DestroyChildren( m_list_rank.gameObject );
 		rankItemList.Clear();
 		
+		// Every cell's food item goes back to the pool, and its food waits to be shown again.
+		for( int i = 0; i < screenCellList.Count; i++ )
+		{
+			screenCellList[i].removeScreen();
+		}
 		disposePool();
 		
 		
@@ -567,7 +572,7 @@ public class StandaloneSnakeBattleViewWinMediator : GWindow
 		{
 			initTouch( Input.GetTouch(selTouchIndex).position );
 		}
-		if( selTouchIndex >= 0 && Input.GetTouch(selTouchIndex).phase == TouchPhase.Canceled )
+		if( selTouchIndex >= 0 && Input.GetTouch(selTouchIndex).phase == TouchPhase.Ended )
 		{
 			MyTools.DestroyChildren( m_touch_layer );
 			item = null;

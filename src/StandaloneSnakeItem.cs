@@ -1068,8 +1068,9 @@ public class StandaloneSnakeItem : MonoBehaviour {
 		 */
 		int nowid = mcontrol.getScreenCellIdByPos( (int)mvo.head.pos.x , (int)mvo.head.pos.y );
 		
-		// Neighbour cells are recomputed only when the head enters a new cell.
-		if( nowid == mvo.headScreenCellId ){
+		// Neighbour cells are recomputed only when the head enters a new cell, or when none are
+		// held yet (a new snake starts in its birth cell).
+		if( nowid == mvo.headScreenCellId && inViewScreenList.Count > 0 ){
 			return;
 		}
 		
@@ -1220,7 +1221,8 @@ public class StandaloneSnakeItem : MonoBehaviour {
 					//检测与头部是否接触
 					Vector2 p1 = mvo.head.pos;
 					
-					for(int index = 0 ; index < header.foodList.Count ; index ++ ){
+					// Walked backwards, as eatFood removes the eaten food from this list.
+					for(int index = header.foodList.Count - 1 ; index >= 0 ; index -- ){
 						
 						SnakeFoodVO foodvo = header.foodList[index];
 						
