@@ -149,10 +149,9 @@ public class AudioManager : MonoBehaviour {
 	//关闭背景
 	public void muteBGM(bool flag){
 		if (flag) {
-            // Unmuting sets the volume to 0.4, not the 0.7 that PlayBGM uses.
             mAudioSource.volume = 0.000f;
 		} else {
-            mAudioSource.volume = 0.4f;
+            mAudioSource.volume = 0.7f;
 		}
 	}
 }

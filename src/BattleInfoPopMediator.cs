@@ -62,6 +62,7 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder
 	public override void OnShow (object data = null)
 	{
 		clearInfo();
+		Common.facade.RegisterResponder(this);
 		// A roleId of 0 or less means no role is selected yet, so the placeholder dashes stay
 		// until "mv_get_other_role_succ" arrives.
 		if (mInfoModel.roleInfoVOSelect != null && mInfoModel.roleInfoVOSelect.roleId > 0)
@@ -74,6 +75,7 @@ public class BattleInfoPopMediator : GWindow,INoticeResponder
 	public override void OnHide ()
 	{
 		clearInfo();
+		Common.facade.RemoveResponder(this);
 	}
 	
 	private void clearInfo()

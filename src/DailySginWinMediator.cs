@@ -143,8 +143,8 @@ public class DailySginWinMediator : GWindow,INoticeResponder
             UIEventListener.Get(item.gameObject).onClick = onItemCountClick;
         }
 
-        // The bar ends at the last threshold that is not below countSignDay, which depends on the
-        // key order. For example, with 5 days signed and thresholds 7, 14 and 28, it shows 5/28.
+        // The bar stops at the first threshold, in key order, that is not below countSignDay. For
+        // example, with 5 days signed and thresholds 7, 14 and 28, it shows 5/7.
         // If every threshold is passed, the bar keeps its earlier value.
         for(int i=0;i<linshi.Count;i++)
         {
@@ -152,6 +152,7 @@ public class DailySginWinMediator : GWindow,INoticeResponder
             if(mActivityModel.countSignDay <= max)
             {
                 m_bar_day.value = mActivityModel.countSignDay*1f/max;
+                break;
             }
         }
 

@@ -558,12 +558,11 @@ public class MainUIWinMediator : GWindow, INoticeResponder
 			}
 			else if(mChatModel.isNeedChangeChat)
 			{
-				curshowPm = false;
-
 				// A world line is held back while private messages are pending, and its flag stays
 				// set until they clear.
 				if(!checkInShowPm())
 				{
+					curshowPm = false;
 					setchattip();
 					mChatModel.isNeedChangeChat = false;
 					string worStr = mChatModel.showChatInfo.Length>40 ? mChatModel.showChatInfo.Substring(0,35)+"..." : mChatModel.showChatInfo;
@@ -571,10 +570,6 @@ public class MainUIWinMediator : GWindow, INoticeResponder
 					changeChatTick = Time.realtimeSinceStartup;
 				}
 
-			}
-			else
-			{
-				curshowPm = false;
 			}
 		}
 	}

@@ -58,6 +58,7 @@ public class NavigationWin : GWindow, INoticeResponder
         "vv_open_chat_win",
         "vv_uichange_succ",
         "vv_show_info_nav",
+        "vv_hide_chat_win",
     };
 
     void Awake()
@@ -164,6 +165,7 @@ public class NavigationWin : GWindow, INoticeResponder
         }
         else
         {
+            this.lastdiyPicId = string.Empty;
             if (this.lastHeadPicId != mInfoModel.selfRoleVO.headId)
             {
                 Common.res.GetHeadIconPicId(mInfoModel.selfRoleVO.headId, delegate(Object asset)
@@ -221,6 +223,9 @@ public class NavigationWin : GWindow, INoticeResponder
                 break;
             case "vv_show_info_nav":
                 onShowInfoNav((bool)note.Body);
+                break;
+            case "vv_hide_chat_win":
+                hideChatWin();
                 break;
         }
     }

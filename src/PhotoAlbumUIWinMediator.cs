@@ -138,14 +138,12 @@ public class PhotoAlbumUIWinMediator : GWindow,INoticeResponder
 			LitJson.JsonData dataObj = LitJson.JsonMapper.ToObject( new LitJson.JsonReader(retdata));
 			string download_url = dataObj["download_url"].ToString();
 			string fileid = dataObj["fileid"].ToString();
-			// fileid is saved before the code check, so initPhoteGrid may pick it up as the
-			// selected photo even on failure.
-			mInfoModel.uploadFileId = fileid;
 			if (code != 0)
 			{
 				Common.ui.ShowTips("UI/Common/ShowInfoTip",Lang.Get("m_upload_img_fail") +":"+message);
 				return;
 			}
+			mInfoModel.uploadFileId = fileid;
 			mInfoModel.DoUploadInfoSucc(fileid);
 			uploadcode = string.Empty;
 		}

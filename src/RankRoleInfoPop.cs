@@ -122,8 +122,7 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
     /// </summary>
     private void onPingbiClick(GameObject go)
     {
-        // isPingbiing is never set true here, so this guard only blocks while some other code has
-        // set it. The fail notice and OnHide clear it.
+        // Blocks repeat requests until the succ or fail notice arrives. OnHide also clears it.
         if (this.isPingbiing)
         {
             return;
@@ -138,6 +137,7 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
             pingbi = 0;
         }
         this.mFriendModel.DoPingbiListOptionAsk(this.mvo.roleId, pingbi);
+        this.isPingbiing = true;
     }
 
     private void onGrxxClick(GameObject go)
@@ -369,6 +369,7 @@ public class RankRoleInfoPop : GWindow, INoticeResponder
         string content = Lang.Get("m_pingbi_opt_" + ispingbi);
         Common.ui.ShowTips("UI/Common/ShowInfoTip", content);
         this.setPingbi();
+        this.isPingbiing = false;
     }
 
     /// <summary>

@@ -121,9 +121,7 @@ public class RoleVO  {
             // match.
             for (int j = 0; j < headIds.Count; j++) {
                 AvatarVO aa = AvatarVO.Parse(headIds[j].id);
-                if (aa.local.baseId == a.local.baseId) {
-                    // Takes the star of the last same-base owned entry seen before the loop
-                    // breaks, not the highest star.
+                if (aa.local.baseId == a.local.baseId && aa.local.star > a.maxGetStar) {
                     a.maxGetStar = aa.local.star;
                 }
                 if (headIds[j].id == key) {

@@ -146,6 +146,7 @@ public class ProfileJobTests
 	public void PlayerCardFromAFriendRowFollowsBlocksLikesAndOpensPrivateChat()
 	{
 		string replies = Friends + Ann + "C2GSGuanzhuAsk -> GuanzhuBack 0 [11]\nC2GSPingbiListOptionAsk -> PingbiListOptionBack 0\nC2GSDianzanAsk -> DianzanBack 0 [10, 1]\n"
+			+ "push GetSeasonInfoBack 0 [[[1, 2, 120, 7], [2, 1, 40, -1], [3, 1, 10, -1]]] after C2GSGetOtherRoleAsk\n"
 			+ "C2GSSendPrivateChatAsk -> SendPrivateChatBack 0\npush ChatListBack 0 [[[\"hi\", \"Snaky\", 5, \"1700000400000\", 10001, 11, 1, 1]], [\"\"], [-1], [-1]] after C2GSSendPrivateChatAsk\n";
 		string[] data = { "--editor", "--data", Path.Combine(Path.GetTempPath(), "game-test-" + System.Guid.NewGuid().ToString("N")) };
 		using (GameRun game = Start(replies, args: data))
@@ -161,10 +162,14 @@ public class ProfileJobTests
 			Assert.True(game.Shows("m_txt_msg \"Followed\""));
 			Assert.Equal(1, Asked<C2GSGuanzhuAsk>(game).state);
 
-			Click(game, "RankRoleInfoPop(Clone)/m_btn_pingbi");
+			// A second tap before the reply asks nothing more.
+			Assert.True(game.Shows("m_btn_pingbi"));
+			UICamera.Notify(Find<RankRoleInfoPop>().m_btn_pingbi, "OnClick", null);
+			UICamera.Notify(Find<RankRoleInfoPop>().m_btn_pingbi, "OnClick", null);
 			Assert.Equal(1, Asked<C2GSPingbiListOptionAsk>(game).opt);
 			Assert.True(game.Until(() => !Find<RankRoleInfoPop>().m_s_pingbi.activeSelf));
 			Assert.True(game.Shows("m_txt_msg \"Blocked\""));
+			Assert.Single(game.Server.Received<C2GSPingbiListOptionAsk>());
 
 			Click(game, "RankRoleInfoPop(Clone)/m_btn_zan");
 			Assert.True(game.Shows("m_txt_zan \"10\""), game.Screen());
@@ -179,6 +184,10 @@ public class ProfileJobTests
 			Assert.True(game.Shows("m_txt_jifen \"40/100\""), game.Screen());
 			Click(game, "SeasonInfoShowPop/m_s_close");
 			Assert.True(game.Until(() => !game.Screen().Contains("SeasonInfoShowPop")));
+			// A season reply that arrives while the page is shown (here the two-season answer) redraws it.
+			Assert.Contains("m_txt_title \"Season 3\"", game.Screen());
+			(Common.facade.RetrieveModel(InfoModel.NAME) as InfoModel).DoSeasonInfoAsk(11);
+			Assert.True(game.Until(() => !game.Screen().Contains("Season 3")), game.Screen());
 			Click(game, "SocialTabItem(Clone)");
 			Click(game, "RankRoleInfoPop(Clone)/m_btn_pm");
 			Assert.True(game.Until(() => Find<ChatPmRoleItem>() != null && Find<ChatPmRoleItem>().m_txt_name.text == "Ann"), game.Screen());
@@ -250,6 +259,8 @@ public class ProfileJobTests
 		{
 			Click(game, "root_layer/MainUIWin/m_btn_qz");
 			Click(game, "FriendItem(Clone)");
+			Click(game, "RankRoleInfoPop(Clone)/m_btn_pm");
+			Assert.True(game.Shows("ChatUIWin"), game.Screen());
 			Click(game, "RankRoleInfoPop(Clone)/m_btn_zan");
 			Assert.True(game.Shows("m_txt_zan \"10\""));
 			Click(game, "RankRoleInfoPop(Clone)/m_btn_zan");
@@ -258,6 +269,7 @@ public class ProfileJobTests
 			Click(game, "Alert/m_btn_ok");
 			Assert.True(game.Shows("StoreUIWin"), game.Screen());
 			Assert.DoesNotContain("SocialUIWin", game.Screen());
+			Assert.True(game.Until(() => !game.Screen().Contains("ChatUIWin")), game.Screen());
 			Assert.Equal(0, game.Server.Received<C2GSSendFlowerAsk>().Count);
 		}
 	}
@@ -315,6 +327,14 @@ public class ProfileJobTests
 				GameObject.Find("MsgToUnity").SendMessage("AndroidUploadPhotoResult", "{\"code\": 3, \"message\": \"denied\", \"data\": {\"download_url\": \"\", \"fileid\": \"ph4\"}}");
 				Assert.True(game.Shows("Upload failed:denied"));
 				Assert.Equal(1, game.Server.Received<C2GSUploadSuccess>().Count);
+				// The failed file is not taken as the selected photo when the album is drawn again.
+				Click(game, "Alert/m_btn_cancel");
+				Click(game, "SocialTabItem(Clone)");
+				Click(game, "SocialTabItem(Clone)#2");
+				Click(game, "PhotoAlbumUIWin(Clone)/m_btn_del");
+				Click(game, "Alert/m_btn_ok");
+				Assert.True(game.Until(() => game.Server.Received<C2GSDeleteDiyPicIdAsk>().Count == 2));
+				Assert.Equal("ph1", game.Server.Received<C2GSDeleteDiyPicIdAsk>()[1].diyPicId);
 			}
 		}
 		finally
