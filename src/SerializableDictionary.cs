@@ -18,30 +18,23 @@ public class SerializableDictionary<TKey, TValue>
     }
     public void WriteXml(XmlWriter write)
     {
-        // Any exception is caught and dropped. The caller gets no signal, and the output may stop
-        // partway through an entry.
-        try
+        if (write != null)
         {
-            if (write != null)
-            {
-                XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
-                XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
+            XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
+            XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
 
-                foreach (KeyValuePair<TKey, TValue> kvPair in this)
-                {
-                    write.WriteStartElement("SerializableDictionary");
-                    write.WriteStartElement("key");
-                    keySerializer.Serialize(write, kvPair.Key);
-                    write.WriteEndElement();
-                    write.WriteStartElement("value");
-                    valueSerializer.Serialize(write, kvPair.Value);
-                    write.WriteEndElement();
-                    write.WriteEndElement();
-                }
+            foreach (KeyValuePair<TKey, TValue> kvPair in this)
+            {
+                write.WriteStartElement("SerializableDictionary");
+                write.WriteStartElement("key");
+                keySerializer.Serialize(write, kvPair.Key);
+                write.WriteEndElement();
+                write.WriteStartElement("value");
+                valueSerializer.Serialize(write, kvPair.Value);
+                write.WriteEndElement();
+                write.WriteEndElement();
             }
         }
-        catch (Exception)
-        { }
     }
 
     public void ReadXml(XmlReader reader)
@@ -51,8 +44,13 @@ public class SerializableDictionary<TKey, TValue>
             if (reader != null)
             {
                 // Steps past the wrapper start element. The loop then reads entries until it
-                // reaches the wrapper's end element.
+                // reaches the wrapper's end element; an empty wrapper has neither.
+                bool isEmpty = reader.IsEmptyElement;
                 reader.Read();
+                if (isEmpty)
+                {
+                    return;
+                }
                 XmlSerializer keySerializer = new XmlSerializer(typeof(TKey));
                 XmlSerializer valueSerializer = new XmlSerializer(typeof(TValue));
                 while (reader.NodeType != XmlNodeType.EndElement)
